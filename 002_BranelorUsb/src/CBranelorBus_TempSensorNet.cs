@@ -1,0 +1,45 @@
+using System.Runtime.InteropServices;
+using System.Runtime.ConstrainedExecution;
+using Branelor.Usb;
+
+namespace Branelor.Usb
+{
+    /// <summary>
+    /// Temperature-sensor bus wrapper. Disposal runs local cleanup, then the finally always
+    /// disposes the base, even on failure.
+    /// </summary>
+    public class CBranelorBus_TempSensorNet : CBranelorUsbFunctionNet
+    {
+        private void DestroyInstance() { }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        {
+            // The finally ensures base.Dispose(true) runs after DestroyInstance, whether or not
+            // that call throws.
+            if (A_0)
+            {
+                try
+                {
+                    this.DestroyInstance();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            try
+            {
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+
+        #region Fields
+        private unsafe CBranelorBus_TempSensor* m_pBranelorBusTempSensor;
+        #endregion
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using Branelor.Usb;
+
+namespace Branelor.Usb
+{
+	public partial class CBranelorUsbFactoryNet : CBelneVia
+	{
+		/// <summary>
+		/// Fixed layout of the data block: the base address plus offsets for revision, device ID,
+		/// version and three image descriptors. The image slots sit 0x20 bytes apart.
+		/// </summary>
+		static CBranelorUsbFactoryNet()
+		{
+			FX3BRANELORDataAddress = 0x40037E00u;
+			FX3BRANELORDataRevisionOffset = 0x00u;
+			FX3BRANELORDataDeviceIdOffset = 0x04u;
+			FX3BRANELORDataVersionOffset = 0x08u;
+			FX3BRANELORDataIFB2ImageOffset = 0x0Cu;
+			FX3BRANELORDataIFB1ImageOffset = 0x2Cu;
+			FX3BRANELORDataSCU2USBImageOffset = 0x4Cu;
+		}
+
+		private void DestroyInstance()
+		{
+		}
+
+		public unsafe uint GetNumDestinations()
+		{
+			uint count = Module1.buv(this.pFactory);
+			GC.KeepAlive(this);
+			return count;
+		}
+
+		public unsafe CFirmwareDestinationNet GetDestination(uint index)
+		{
+			CFirmwareDestinationNet result = (CFirmwareDestinationNet)Module1.but(this.pFactory, index);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool LoadUserFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry, uint LockMask)
+		{
+			return this.UpdateFirmware(FirmwareFile, listEntry, CFirmwareDestinationNet.MCU1, true, LockMask);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool LoadUserFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry)
+		{
+			return this.UpdateFirmware(FirmwareFile, listEntry, CFirmwareDestinationNet.MCU1, true, uint.MaxValue);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool UpdateFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry, CFirmwareDestinationNet dest, [MarshalAs(UnmanagedType.U1)] bool SkipWait)
+		{
+			return this.UpdateFirmware(FirmwareFile, listEntry, dest, SkipWait, uint.MaxValue);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool UpdateFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry, CFirmwareDestinationNet dest)
+		{
+			return this.UpdateFirmware(FirmwareFile, listEntry, dest, false, uint.MaxValue);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool UpdateFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry, CFirmwareDestinationNet Dest, OnUpdateFirmwareStatusChange deleg, OnUpdateFirmwareProgress progress, [MarshalAs(UnmanagedType.U1)] bool SkipWait)
+		{
+			return this.UpdateFirmware(FirmwareFile, listEntry, Dest, deleg, progress, SkipWait, uint.MaxValue);
+		}
+
+		public unsafe uint Coldstart(CFirmwareDestinationNet dest)
+		{
+			uint result = Module1.bub(this.pFactory, (CFirmwareDestination)dest);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
+		/// Native status callback; the ANSI message is converted before the event is raised. A null
+		/// event delegate would throw here.
+		/// </summary>
+		private void UpdateFirmwareStatusChangeCallback(IntPtr pThis, IntPtr msg)
+		{
+			string message = Marshal.PtrToStringAnsi(msg);
+			this.OnUpdateFirmwareStatusChangeEvent(message);
+			GC.KeepAlive(this);
+		}
+
+		private void UpdateFirmwareProgressCallback(IntPtr pThis, int progress)
+		{
+			this.OnUpdateFirmwareProgressEvent(progress);
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			// The finally guarantees base.Dispose(true) runs after the early return.
+			if (A_0)
+			{
+				try
+				{
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			try
+			{
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+
+		public static uint FX3BRANELORDataAddress;
+
+		public static uint FX3BRANELORDataRevisionOffset;
+
+		public static uint FX3BRANELORDataDeviceIdOffset;
+
+		public static uint FX3BRANELORDataVersionOffset;
+
+		public static uint FX3BRANELORDataIFB2ImageOffset;
+
+		public static uint FX3BRANELORDataIFB1ImageOffset;
+
+		public static uint FX3BRANELORDataSCU2USBImageOffset;
+
+		private unsafe CBranelorUsbFactory* pFactory;
+
+		private unsafe void* UpdateFirmwareStatusChangePtr;
+
+		private unsafe void* UpdateFirmwareProgressPtr;
+
+		private OnUpdateFirmwareStatusChange OnUpdateFirmwareStatusChangeEvent;
+
+		private OnUpdateFirmwareProgress OnUpdateFirmwareProgressEvent;
+	}
+}

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using Branelor.Usb;
+
+namespace Branelor.Usb
+{
+	public partial class CBranelorUsbListNet : IDisposable
+	{
+		/// <summary>
+		/// Unmanaged list this wrapper calls into; every public member passes it to Module1 and
+		/// then calls GC.KeepAlive so the object stays reachable until the native call returns.
+		/// </summary>
+		unsafe CBranelorUsbList* m_pBranelorUsbList;
+		unsafe DeviceId* m_DeviceIds;
+		
+		#region Events
+        
+        /// <summary>
+        /// Raised when a USB device is connected.
+        /// </summary>
+		public event OnDeviceArrivalRemoval DeviceArrival;
+        
+        /// <summary>
+        /// Raised when a USB device is removed.
+        /// </summary>
+		public event OnDeviceArrivalRemoval DeviceRemoval;
+		#endregion
+		#region Delegates for the unmanaged callbacks
+		/// <summary>
+		/// Held in a field so the managed delegate stays reachable while native code may still call
+		/// back through it; a delegate that gets collected would leave the callback pointing at
+		/// freed memory.
+		/// </summary>
+		Delegate DeviceArrivalCallbackDelegate;
+		/// <summary>
+		/// Invoked from native code on arrival. The native entry pointer is wrapped without a copy,
+		/// so the wrapper is only valid as long as the native entry is.
+		/// </summary>
+		unsafe void DeviceArrivalCallback(IntPtr pThis, IntPtr entry)
+		{
+            // Construct the CBranelorUsbListEntryNet for the managed event.
+            CBranelorUsbListEntryNet entry_net = new CBranelorUsbListEntryNet((CBranelorUsbListEntry*)entry.ToPointer());
+            // Raise the event
+            if (DeviceArrival != null)
+                DeviceArrival(entry_net);
+		}
+		Delegate DeviceRemovalCallbackDelegate;
+		/// <summary>
+		/// Removal counterpart of DeviceArrivalCallback, with the same wrapping and the same null
+		/// check.
+		/// </summary>
+		unsafe void DeviceRemovalCallback(IntPtr pThis, IntPtr entry)
+		{
+            // Construct the CBranelorUsbListEntryNet for the managed event.
+            CBranelorUsbListEntryNet entry_net = new CBranelorUsbListEntryNet((CBranelorUsbListEntry*)entry.ToPointer());
+            // Raise the event
+            if (DeviceRemoval != null)
+                DeviceRemoval(entry_net);
+		}
+		#endregion
+		#region Controlling the convert and format behavior.
+		/// <summary>
+		/// Null or empty means no template: entries returned by GetUsbListEntry and
+		/// GetUsbListEntries keep their own formatting.
+		/// </summary>
+		string FormatTemplate;
+		/// <summary>
+		/// Affects only entries created after this call; entries already returned are left
+		/// unchanged.
+		/// </summary>
+		public void SetStringFormat(string format)
+		{
+			this.FormatTemplate = format;
+		}
+		#endregion
+        #region Public functions.
+        /// <summary>
+        /// Get the amount of devices in the CBranelorUsbList object.
+        /// </summary>
+        /// <returns>Number of entries in the CBranelorUsbList object.</returns>
+		public unsafe uint GetNumberOfDevices()
+		{
+            // Reads the live native count, so the value can change between calls when devices are
+            // plugged in or removed.
+            uint result = Module1.bvl(m_pBranelorUsbList);
+			GC.KeepAlive(this);
+            return result;
+		}
+
+		public unsafe uint Count
+		{
+			get
+			{
+                uint result = Module1.bvl(m_pBranelorUsbList);
+				GC.KeepAlive(this);
+                return result;
+			}
+		}
+        /// <summary>
+        /// Get a list entry by its index.
+        /// </summary>
+        /// <param name="index">Index of list entry.</param>
+        /// <returns>CBranelorUsbListEntryNet object.</returns>
+		public unsafe CBranelorUsbListEntryNet GetUsbListEntry(uint index)
+		{
+            // The index is passed through without checking; the valid range is 0 to Count - 1,
+            // taken at the same moment.
+            CBranelorUsbListEntryNet result = new CBranelorUsbListEntryNet(Module1.bvk(m_pBranelorUsbList, index));
+			if (!String.IsNullOrEmpty(this.FormatTemplate))
+				result.SetStringFormat(this.FormatTemplate);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+        /// <summary>
+        /// Get an array with all the CBranelorUsbListEntryNet objects in it.
+        /// </summary>
+        /// <returns>Array of CBranelorUsbListEntryNet objects.</returns>
+		public unsafe CBranelorUsbListEntryNet[] GetUsbListEntries()
+		{
+            // The array length is fixed here, but the loop below reads the count again on each
+            // pass. If a device arrives in between, the index can run past the array.
+            uint eintraege = Module1.bvl(m_pBranelorUsbList);
+			GC.KeepAlive(this);
+			CBranelorUsbListEntryNet[] l = new CBranelorUsbListEntryNet[eintraege];
+			uint g;
+			// Count is re-read on every iteration rather than cached.
+			for (g = 0; (g < Module1.bvl(m_pBranelorUsbList)); ++g) {
+				CBranelorUsbListEntryNet list_entry = new CBranelorUsbListEntryNet(Module1.bvk(m_pBranelorUsbList, g));
+				l[g] = list_entry;
+				if (!String.IsNullOrEmpty(this.FormatTemplate))
+					l[g].SetStringFormat(this.FormatTemplate);
+			}
+			GC.KeepAlive(this);
+			return l;
+		}
+        [return: MarshalAs(UnmanagedType.U1)]
+        /// <summary>
+        /// Inquires if the list entry is the type of device.
+        /// </summary>
+        /// <param name="entry">List entry.</param>
+        /// <param name="BranelorUsbDevice">Device type.</param>
+        /// <returns>True when list entry is of the device type.</returns>
+		public unsafe bool IsDeviceTypeOf(CBranelorUsbListEntryNet entry, DeviceEnumNet BranelorUsbDevice)
+		{
+            // Takes the native pointer from the entry, so the entry must not be null.
+            bool result = Module1.bvj(entry.GetUnManagedPointer(), (DeviceEnum)BranelorUsbDevice);
+			GC.KeepAlive(this);
+            return result;
+		}
+        #endregion
+		#region Dispose
+		/// <summary>
+		/// Standard dispose function required for the IDisposable interface.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			// A_0 is true from Dispose() and false from a finalizer; both paths end in dlm().
+			if (A_0)
+				ReleaseManaged();
+			else
+				dlm();
+		}
+		/// <summary>
+		/// Standard dispose function required for the IDisposable interface.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			// Finalization is suppressed only after native release has finished, so a throw in
+			// Dispose(true) still leaves the finalizer as a fallback.
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+		void ReleaseManaged()
+		{
+			dlm();
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,40 @@
+using Branelor.Usb;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+namespace Branelor.Usb
+{
+	public class CProgramPressureCurveNet : CBranelorUsbFunctionNet
+	{
+		unsafe CProgramPressureCurve *m_pDevice;
+		void ReleaseManaged()
+		{
+		}
+		void ReleaseUnmanaged()
+		{
+		}
+        #region Dispose
+        [HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			// Both paths end in base.Dispose; this class releases nothing of its own.
+			if (A_0)
+				try
+				{
+					base.Dispose(A_0);
+				}
+				finally
+				{
+				}
+			else
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+		}
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using CalconCtrlBoardNET;
+
+namespace Branelor.Usb {
+    #region Encapsulator
+
+    #endregion  // Encapsulator
+
+    #region MC_Stimulus 5
+
+    #endregion // MC_Stimulus 5
+}
