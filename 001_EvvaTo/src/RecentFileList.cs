@@ -43,6 +43,8 @@ namespace EvvaTo
                 }
 
                 string[] values = rk.GetValueNames();
+                // Names "0", "1"… come back in any order from some registries; list order is theirs.
+                Array.Sort(values, (a, b) => int.Parse(a).CompareTo(int.Parse(b)));
                 foreach (string v in values)
                 {
                     this.Items.Add(rk.GetValue(v).ToString());
