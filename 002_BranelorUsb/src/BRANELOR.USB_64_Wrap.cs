@@ -6,6 +6,14 @@ using System.Runtime.InteropServices;
 
 namespace Branelor.Usb;
 
+public delegate void OnStgPollStatus(UInt32 status, StgStatusNet stgStatusNet, int[] index_list);
+
+/// <summary>
+/// The native form passes the index list as a pointer plus number_of_list_entries, which the
+/// public form receives as int[]; a count of 0 means an empty list.
+/// </summary>
+internal delegate void OnStgPollStatusCallback(IntPtr pThis, UInt32 status, IntPtr stgstatus, int number_of_list_entries, IntPtr index_list);
+
 public partial class CStimulusFunctionNet : CBranelorUsbFunctionNet
 {
 	public void PrepareAndSendData(uint channel, StimulusDataPointsNet stimulusDataPoints, STG_DestinationEnumNet destType)

@@ -7,6 +7,17 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 namespace Branelor.Usb
 {
+    /// <summary>
+    /// The public form reports numFrames, while the native form is named numSamples. Both carry the
+    /// same int from native code.
+    /// </summary>
+    public delegate void OnChannelData(CBranelorUsbDacqNet dacq, int CbHandle, int numFrames);
+
+    /// <summary>
+    /// pThis identifies the native caller. Like every callback passed to native code, the delegate
+    /// must stay referenced while it is registered.
+    /// </summary>
+    internal delegate void OnChannelDataCallback(IntPtr pThis, int CbHandle, int numSamples);
 	public partial class CBranelorUsbDacqNet : CBelneVia
 	{
 		public partial class ChannelBlockNet

@@ -5,6 +5,13 @@ using System.Runtime.ExceptionServices;
 
 namespace Branelor.Usb
 {
+    public delegate void OnBranelorUsbDeviceState(usbSetupPacket_t request);
+
+    /// <summary>
+    /// The native form gives a size and a buffer pointer; the public form receives a
+    /// usbSetupPacket_t.
+    /// </summary>
+    internal delegate void OnBranelorUsbDeviceStateCallback(IntPtr pThis, UInt32 size, IntPtr buffer);
     /// <summary>
     /// Device state changed event parameter containing the request.
     /// </summary>

@@ -15,6 +15,59 @@ namespace Branelor.Usb
 		unsafe CBranelorUsbList* m_pBranelorUsbList;
 		unsafe DeviceId* m_DeviceIds;
 		
+		/// <summary>
+		/// Size of the native list object.
+		/// </summary>
+		const uint ListSize = 8u;
+		/// <summary>
+		/// Bytes of the id array m_DeviceIds points to.
+		/// </summary>
+		uint m_DeviceIdsSize;
+
+		/// <summary>
+		/// Creates the native list; it holds no device until Initialize.
+		/// </summary>
+		public unsafe CBranelorUsbListNet()
+		{
+			CBranelorUsbList* memory = (CBranelorUsbList*)Module1.@new(ListSize);
+			bool constructed = false;
+			CBranelorUsbList* list;
+			try
+			{
+				if (memory != null)
+				{
+					list = Module1.constructBranelorUsbList(memory);
+					constructed = true;
+				}
+				else
+				{
+					list = null;
+					constructed = true;
+				}
+			}
+			finally
+			{
+				if (!constructed)
+					Module1.delete(memory, ListSize);
+			}
+			m_pBranelorUsbList = list;
+		}
+
+		/// <summary>
+		/// Creates the native list and subscribes the two handlers to DeviceArrival and
+		/// DeviceRemoval.
+		/// </summary>
+		public CBranelorUsbListNet(OnDeviceArrivalRemoval arrival, OnDeviceArrivalRemoval removal) : this()
+		{
+			DeviceArrival += arrival;
+			DeviceRemoval += removal;
+		}
+
+		~CBranelorUsbListNet()
+		{
+			Dispose(false);
+		}
+
 		#region Events
         
         /// <summary>
@@ -75,6 +128,46 @@ namespace Branelor.Usb
 			this.FormatTemplate = format;
 		}
 		#endregion
+        #region Initialize
+        /// <summary>
+        /// Fills the list with the attached devices of the given type; BRANELOR_DEVICE_ANY lists
+        /// all.
+        /// </summary>
+		public unsafe void Initialize(DeviceEnumNet BranelorUsbDevice)
+		{
+			KeepCallbacks();
+			Module1.initializeBranelorUsbList_DeviceType(m_pBranelorUsbList, (DeviceEnum)BranelorUsbDevice,
+				Marshal.GetFunctionPointerForDelegate(DeviceArrivalCallbackDelegate).ToPointer(),
+				Marshal.GetFunctionPointerForDelegate(DeviceRemovalCallbackDelegate).ToPointer());
+			GC.KeepAlive(this);
+		}
+
+        /// <summary>
+        /// Fills the list with the attached devices that match one of the ids.
+        /// </summary>
+		public unsafe void Initialize(DeviceIdNet[] DeviceIds)
+		{
+			KeepCallbacks();
+			Module1.delete(m_DeviceIds, m_DeviceIdsSize);
+			m_DeviceIdsSize = (uint)(DeviceIds.Length * sizeof(DeviceId));
+			m_DeviceIds = (DeviceId*)Module1.@new(m_DeviceIdsSize);
+			for (int i = 0; i < DeviceIds.Length; i++)
+				m_DeviceIds[i] = DeviceIds[i].m_DeviceId;
+			Module1.initializeBranelorUsbList_DeviceIds(m_pBranelorUsbList, m_DeviceIds, (uint)DeviceIds.Length,
+				Marshal.GetFunctionPointerForDelegate(DeviceArrivalCallbackDelegate).ToPointer(),
+				Marshal.GetFunctionPointerForDelegate(DeviceRemovalCallbackDelegate).ToPointer());
+			GC.KeepAlive(this);
+		}
+
+		void KeepCallbacks()
+		{
+			if (DeviceArrivalCallbackDelegate == null)
+			{
+				DeviceArrivalCallbackDelegate = new OnDeviceArrivalRemovalCallback(DeviceArrivalCallback);
+				DeviceRemovalCallbackDelegate = new OnDeviceArrivalRemovalCallback(DeviceRemovalCallback);
+			}
+		}
+        #endregion
         #region Public functions.
         /// <summary>
         /// Get the amount of devices in the CBranelorUsbList object.
@@ -178,6 +271,20 @@ namespace Branelor.Usb
 		void ReleaseManaged()
 		{
 			dlm();
+		}
+		/// <summary>
+		/// Releases the native list, which stops its watching, and the id array.
+		/// </summary>
+		unsafe void dlm()
+		{
+			if (m_pBranelorUsbList != null)
+			{
+				Module1.destructBranelorUsbList(m_pBranelorUsbList);
+				Module1.delete(m_pBranelorUsbList, ListSize);
+				m_pBranelorUsbList = null;
+			}
+			Module1.delete(m_DeviceIds, m_DeviceIdsSize);
+			m_DeviceIds = null;
 		}
 		#endregion
 	}

@@ -5,7 +5,6 @@ namespace Branelor.Usb
     using System.Threading;
     using System.IO;
 
-    using CalconCtrlBoardNET;
 
     /// <summary>
     /// Zero means success, so callers can test the status against OK or against 0 alike.
@@ -486,17 +485,6 @@ namespace Branelor.Usb
 		SampleDstSize32	=	4
 	}
 
-    /// <summary>
-    /// The public form reports numFrames, while the native form is named numSamples. Both carry the
-    /// same int from native code.
-    /// </summary>
-    public delegate void OnChannelData(CBranelorUsbDacqNet dacq, int CbHandle, int numFrames);
-
-    /// <summary>
-    /// pThis identifies the native caller. Like every callback passed to native code, the delegate
-    /// must stay referenced while it is registered.
-    /// </summary>
-    internal delegate void OnChannelDataCallback(IntPtr pThis, int CbHandle, int numSamples);
     
     [Serializable]
 	public enum DigitalTargetEnumNet : int
@@ -995,13 +983,6 @@ namespace Branelor.Usb
 
     #region STG
 
-    public delegate void OnStgPollStatus(UInt32 status, StgStatusNet stgStatusNet, int[] index_list);
-
-    /// <summary>
-    /// The native form passes the index list as a pointer plus number_of_list_entries, which the
-    /// public form receives as int[]; a count of 0 means an empty list.
-    /// </summary>
-    internal delegate void OnStgPollStatusCallback(IntPtr pThis, UInt32 status, IntPtr stgstatus, int number_of_list_entries, IntPtr index_list);
     #endregion // STG
 
     #region Bioreactor Multiwell
@@ -1014,13 +995,6 @@ namespace Branelor.Usb
 
     #region External USB device interface
 
-    public delegate void OnBranelorUsbDeviceState(usbSetupPacket_t request);
-
-    /// <summary>
-    /// The native form gives a size and a buffer pointer; the public form receives a
-    /// usbSetupPacket_t.
-    /// </summary>
-    internal delegate void OnBranelorUsbDeviceStateCallback(IntPtr pThis, UInt32 size, IntPtr buffer);
     #endregion // External USB device interface
 
     #region Robooocyte and HiClamp interfaces

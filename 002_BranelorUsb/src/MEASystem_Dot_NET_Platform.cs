@@ -1,6 +1,5 @@
 using System;
 
-using CalconCtrlBoardNET;
 
 
 namespace Branelor.Usb {

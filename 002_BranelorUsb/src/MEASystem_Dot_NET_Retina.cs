@@ -1,4 +1,3 @@
-using CalconCtrlBoardNET;
 
 namespace Branelor.Usb {
     #region Encapsulator

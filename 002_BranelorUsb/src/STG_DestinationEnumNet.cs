@@ -2,7 +2,6 @@ namespace Branelor.Usb
 {
 	using System;
 
-	using CalconCtrlBoardNET;
 
 	#region STG3000
 
