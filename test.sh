@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 dotnet build Branelor.slnx -c Release -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/*/bin/Release/net48/*.Tests.dll -xml TestResults.xml -parallel none
+xvfb-run -a mono "$runner" tests/*/bin/Release/net48/*.Tests.dll -xml TestResults.xml -parallel none -noshadow

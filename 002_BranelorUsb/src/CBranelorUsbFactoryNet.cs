@@ -26,6 +26,132 @@ namespace Branelor.Usb
 		{
 		}
 
+		/// <summary>
+		/// Size of the native factory object.
+		/// </summary>
+		private const uint FactorySize = 8u;
+
+		/// <summary>
+		/// Creates the native factory on the base device; if its constructor throws, the memory is
+		/// freed and the base disposed.
+		/// </summary>
+		public unsafe CBranelorUsbFactoryNet()
+		{
+			bool failed = true;
+			try
+			{
+				CBranelorUsbFactory* memory = (CBranelorUsbFactory*)Module1.@new(FactorySize);
+				bool constructed = false;
+				CBranelorUsbFactory* factory;
+				try
+				{
+					if (memory != null)
+					{
+						factory = Module1.constructBranelorUsbFactory(memory, base.m_pDevice);
+						constructed = true;
+					}
+					else
+					{
+						factory = null;
+						constructed = true;
+					}
+				}
+				finally
+				{
+					if (!constructed)
+						Module1.delete(memory, FactorySize);
+				}
+				this.pFactory = factory;
+				failed = false;
+			}
+			finally
+			{
+				if (failed)
+					base.Dispose(true);
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool GetHeadstageActive(uint headstage)
+		{
+			bool active;
+			ThrowCUsbExceptionNetOnError(Module1.getBranelorUsbFactory_HeadstageActive(this.pFactory, headstage, &active));
+			GC.KeepAlive(this);
+			return active;
+		}
+
+		public unsafe HeadstageIdEnumNet GetHeadstageID(uint headstage)
+		{
+			int id;
+			ThrowCUsbExceptionNetOnError(Module1.getBranelorUsbFactory_HeadstageId(this.pFactory, headstage, &id));
+			GC.KeepAlive(this);
+			return (HeadstageIdEnumNet)id;
+		}
+
+		/// <summary>
+		/// Re-reads which headstage sits in the slot.
+		/// </summary>
+		public unsafe void RescanHeadstage(uint headstage)
+		{
+			ThrowCUsbExceptionNetOnError(Module1.rescanBranelorUsbFactory_Headstage(this.pFactory, headstage));
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Id of the boot image in the slot; "" for an empty slot.
+		/// </summary>
+		public unsafe string MultibootGetImageId(uint index)
+		{
+			char* id;
+			ThrowCUsbExceptionNetOnError(Module1.getBranelorUsbFactory_MultibootImageId(this.pFactory, index, &id));
+			GC.KeepAlive(this);
+			return new string(id);
+		}
+
+		public unsafe uint MultibootGetSelectedImage()
+		{
+			uint index;
+			ThrowCUsbExceptionNetOnError(Module1.getBranelorUsbFactory_MultibootSelectedImage(this.pFactory, &index));
+			GC.KeepAlive(this);
+			return index;
+		}
+
+		public unsafe void MultibootSelectImage(uint index)
+		{
+			ThrowCUsbExceptionNetOnError(Module1.setBranelorUsbFactory_MultibootSelectedImage(this.pFactory, index));
+			GC.KeepAlive(this);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool UpdateFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry, CFirmwareDestinationNet dest, [MarshalAs(UnmanagedType.U1)] bool SkipWait, uint LockMask)
+		{
+			return this.UpdateFirmware(FirmwareFile, listEntry, dest, null, null, SkipWait, LockMask);
+		}
+
+		/// <summary>
+		/// Loads the file into the destination of the entry's device. The delegates, when given,
+		/// receive status text and progress through the private callbacks.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool UpdateFirmware(string FirmwareFile, CBranelorUsbListEntryNet listEntry, CFirmwareDestinationNet Dest, OnUpdateFirmwareStatusChange deleg, OnUpdateFirmwareProgress progress, [MarshalAs(UnmanagedType.U1)] bool SkipWait, uint LockMask)
+		{
+			this.OnUpdateFirmwareStatusChangeEvent = deleg;
+			this.OnUpdateFirmwareProgressEvent = progress;
+			OnUpdateFirmwareStatusChangeCallback statusCallback = new OnUpdateFirmwareStatusChangeCallback(this.UpdateFirmwareStatusChangeCallback);
+			OnUpdateFirmwareProgressCallback progressCallback = new OnUpdateFirmwareProgressCallback(this.UpdateFirmwareProgressCallback);
+			this.UpdateFirmwareStatusChangePtr = deleg == null ? null : Marshal.GetFunctionPointerForDelegate(statusCallback).ToPointer();
+			this.UpdateFirmwareProgressPtr = progress == null ? null : Marshal.GetFunctionPointerForDelegate(progressCallback).ToPointer();
+			bool result;
+			fixed (char* file = FirmwareFile)
+			{
+				result = Module1.updateBranelorUsbFactory_Firmware(this.pFactory, file, listEntry.GetUnManagedPointer(), (CFirmwareDestination)Dest, this.UpdateFirmwareStatusChangePtr, this.UpdateFirmwareProgressPtr, SkipWait, LockMask);
+			}
+			GC.KeepAlive(statusCallback);
+			GC.KeepAlive(progressCallback);
+			GC.KeepAlive(this);
+			return result;
+		}
+
 		public unsafe uint GetNumDestinations()
 		{
 			uint count = Module1.buv(this.pFactory);
