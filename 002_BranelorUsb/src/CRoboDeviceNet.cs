@@ -3,8 +3,6 @@ using System.Threading;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using Branelor.Core;
-using Branelor.Usb.DataTypes;
 
 namespace Branelor.Usb
 {
@@ -208,11 +206,30 @@ namespace Branelor.Usb
 			{
 				ExternalClass = externalClass;
 			}
+
+			/// <summary>
+			/// Sets the minimal pressure in mBar on the main controller.
+			/// </summary>
+			public unsafe void SetMinPressure(uint pressure)
+			{
+				Module1.setRoboDevice_MinPressure(ExternalClass.m_RoboDevice, pressure);
+				GC.KeepAlive(this);
+			}
+
+			/// <summary>
+			/// Gets the minimal pressure in mBar from the main controller.
+			/// </summary>
+			public unsafe uint GetMinPressure()
+			{
+				uint result = Module1.getRoboDevice_MinPressure(ExternalClass.m_RoboDevice);
+				GC.KeepAlive(this);
+				return result;
+			}
 		}
 
 		/// <summary>
-		/// Stays null unless set elsewhere; SetMinPressure and GetMinPressure dereference it
-		/// without a check.
+		/// Set by the constructor; SetMinPressure and GetMinPressure dereference it without a
+		/// check.
 		/// </summary>
 		private RoboMainLowLevelCommands m_RoboMainLowLevelCommands = null;
 		#endregion
@@ -223,6 +240,58 @@ namespace Branelor.Usb
 		private OnRoboStatusDelegate m_roboStatusDelegate;
 
 		#endregion
+
+		/// <summary>
+		/// Size of the native robo device object.
+		/// </summary>
+		private const uint RoboDeviceSize = 16u;
+
+		/// <summary>
+		/// Creates the native robo device on the base device, the bus, motor-control and
+		/// low-level-command objects, and registers the robo status callback. If a step throws,
+		/// the base is disposed.
+		/// </summary>
+		public unsafe CRoboDeviceNet()
+		{
+			bool failed = true;
+			try
+			{
+				CRoboDevice* memory = (CRoboDevice*)Module1.@new(RoboDeviceSize);
+				bool constructed = false;
+				CRoboDevice* roboDevice;
+				try
+				{
+					if (memory != null)
+					{
+						roboDevice = Module1.constructRoboDevice(memory, base.m_pDevice);
+						constructed = true;
+					}
+					else
+					{
+						roboDevice = null;
+						constructed = true;
+					}
+				}
+				finally
+				{
+					if (!constructed)
+						Module1.delete(memory, RoboDeviceSize);
+				}
+				m_RoboDevice = roboDevice;
+				m_pBranelorBusNet = new CBranelorBusNet(this);
+				m_pBranelorBus_MotorControlNet = new CBranelorBus_MotorControlNet(this);
+				m_RoboMainLowLevelCommands = new RoboMainLowLevelCommands(this);
+				// The field keeps the delegate reachable while the native side may call it.
+				m_roboStatusDelegate = new OnRoboStatusDelegate(OnRoboStatusCallback);
+				Module1.setRoboDevice_StatusCallback(m_RoboDevice, Marshal.GetFunctionPointerForDelegate(m_roboStatusDelegate).ToPointer());
+				failed = false;
+			}
+			finally
+			{
+				if (failed)
+					base.Dispose(true);
+			}
+		}
 
 		/// <summary>
 		/// Managed cleanup runs inside try so the base Dispose(true) always runs even if it throws;

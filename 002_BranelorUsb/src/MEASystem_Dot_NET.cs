@@ -571,7 +571,15 @@ namespace Branelor.Usb
 		/// <summary>
 		/// Analog Mode	(Analog Pressure value control. Manual Relieve time control)
 		/// </summary>
-		Analog	= 3
+		Analog	= 3,
+		/// <summary>
+		/// PPS5 channel run by its digital input (speed profile).
+		/// </summary>
+		PP_PUMP_MODE_TYPE_PROFILE = 4,
+		/// <summary>
+		/// PPS5 channel running continuously.
+		/// </summary>
+		PP_PUMP_MODE_TYPE_CONTINUOUS = 5
 	}
     #endregion
 

@@ -113,7 +113,7 @@ namespace PPS5
 
     private void CheckConnection()
     {
-      UsbList.Initialize(DeviceEnumNet.FX2 | DeviceEnumNet.FX2LP | DeviceEnumNet.FX3);
+      UsbList.Initialize(DeviceEnumNet.BRANELOR_PPS5_DEVICE);
       CBranelorUsbListEntryNet sameentry = null;
       cbSerialNumbers.Items.Clear();
       foreach (CBranelorUsbListEntryNet entry in UsbList.GetUsbListEntries())
@@ -232,7 +232,7 @@ namespace PPS5
 
     private void OnDeviceArrival(CBranelorUsbListEntryNet entry)
     {
-      // Only FX2 and FX2LP product IDs trigger a rescan, although the list also enumerates FX3.
+      // Only the PPS5's product IDs, FX2 and FX2LP, trigger a rescan.
       switch (entry.DeviceId.IdProduct)//Product-ID des pp-Gerät
       {
         case 50185: //FX2
@@ -525,7 +525,7 @@ namespace PPS5
       else
       {
         branelorControlLED1.On = false;
-        MessageBox.Show(CBranelorUsbNet.GetErrorText(result), "Connecting", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        MessageBox.Show(CBelneVia.GetErrorText(result), "Connecting", MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
     }
 
