@@ -279,7 +279,7 @@ namespace Branelor.Usb
 		/// <summary>The connected device's entry, or null.</summary>
 		internal static CBranelorUsbListEntry* getBranelorUsb_ListEntry(CBranelorUsb* device)
 		{
-			var connected = ((Connection)Target(device->Connection)).Device;
+			SimDevice connected = Connected(device);
 			return connected == null ? null : connected.Entry;
 		}
 
