@@ -613,9 +613,9 @@ namespace EvvaTo
                 SolidBrush InSideBrush = new SolidBrush(_inSideColor);
 
                 // Fills the band from the Minimum line down to the bottom of the scale.
-                if (_showOutUpperMinMaxArea) e.Graphics.FillRectangle(OutSideBrush, 5, (float)MinPosition, (float)width - 11, (float)bottomY - MinPosition);
+                if (_showOutLowerMinMaxArea) e.Graphics.FillRectangle(OutSideBrush, 5, (float)MinPosition, (float)width - 11, (float)bottomY - MinPosition);
                 // Fills the band from the top of the scale down to the Maximum line.
-                if (_showOutLowerMinMaxArea) e.Graphics.FillRectangle(OutSideBrush, 5, (float)topY, (float)width - 11, (float)MaxPosition - (float)topY);
+                if (_showOutUpperMinMaxArea) e.Graphics.FillRectangle(OutSideBrush, 5, (float)topY, (float)width - 11, (float)MaxPosition - (float)topY);
                 // Fills the band between the Maximum and Minimum lines. All three bands start 5 px
                 // in and are width - 11 wide.
                 if (_showInMinMaxArea) e.Graphics.FillRectangle(InSideBrush, 5, (float)MaxPosition, (float)width - 11, (float)MinPosition - (float)MaxPosition);

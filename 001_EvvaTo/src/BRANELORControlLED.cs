@@ -150,6 +150,14 @@ namespace EvvaTo
 			e.Graphics.DrawLine(pen_Reflection, LEDsize/4, LEDsize/2, LEDsize/2, LEDsize/4);
 			// A second line one pixel up and left thickens the highlight to two pixels.
 			e.Graphics.DrawLine(pen_Reflection, LEDsize/4, (LEDsize/2)-1, (LEDsize/2)-1, LEDsize/4);
+
+			brush_Border.Dispose();
+			brush_Off.Dispose();
+			brush_On.Dispose();
+			pen_Border.Dispose();
+			pen_Off.Dispose();
+			pen_On.Dispose();
+			pen_Reflection.Dispose();
 		}
 	}
 }

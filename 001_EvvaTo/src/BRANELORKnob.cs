@@ -108,8 +108,9 @@ namespace EvvaTo
 		{
 			Double log10max = Math.Log10(Max);
 			Double log10min = Math.Log10(Min);
-			// Counts whole decades by truncation. Log10 needs Min and Max above zero.
-			Int32 decades = (Int32)(log10max - log10min);
+			// Counts decades, a partial one included, so Max sits at the end of the sweep. Log10
+			// needs Min and Max above zero.
+			Double decades = log10max - log10min;
 			Double deg_decade = 270.0 / decades;
 			return deg_decade;
 		}
@@ -137,8 +138,8 @@ namespace EvvaTo
 			Int32 decade = (Int32)Math.Floor(Math.Log10(val));
 			Double log10max = Math.Log10(Max);
 			Double log10min = Math.Log10(Min);
-			Int32 decades = (Int32)(log10max - log10min);
-			Int32 majorDecade = decade - (Int32)log10min;
+			Double decades = log10max - log10min;
+			Double majorDecade = decade - log10min;
 
 			Double deg = 270.0 * majorDecade / decades;
 			deg = 225 - deg;

@@ -87,6 +87,47 @@ namespace EvvaTo
 				// is the only one that edits the system menu.
 				RemoveMenuItems(Handle);	
 			}
+			else if(buttons == MessageBoxButtons.YesNoCancel)
+			{
+				this.button1.Visible=true;
+				button1.Text="Yes";
+				button1.DialogResult = DialogResult.Yes;
+
+				this.button2.Visible=true;
+				button2.Text="No";
+				button2.DialogResult = DialogResult.No;
+
+				this.button3.Visible=true;
+				button3.Text="Cancel";
+				button3.DialogResult = DialogResult.Cancel;
+				CenterButton(3);
+			}
+			else if(buttons == MessageBoxButtons.RetryCancel)
+			{
+				this.button1.Visible=true;
+				button1.Text="Retry";
+				button1.DialogResult = DialogResult.Retry;
+
+				this.button2.Visible=true;
+				button2.Text="Cancel";
+				button2.DialogResult = DialogResult.Cancel;
+				CenterButton(2);
+			}
+			else if(buttons == MessageBoxButtons.AbortRetryIgnore)
+			{
+				this.button1.Visible=true;
+				button1.Text="Abort";
+				button1.DialogResult = DialogResult.Abort;
+
+				this.button2.Visible=true;
+				button2.Text="Retry";
+				button2.DialogResult = DialogResult.Retry;
+
+				this.button3.Visible=true;
+				button3.Text="Ignore";
+				button3.DialogResult = DialogResult.Ignore;
+				CenterButton(3);
+			}
 		}
 
 		/// <summary>
@@ -109,10 +150,10 @@ namespace EvvaTo
 					b=button2;
 				else if(i==2)
 					b=button3;
-				// For n=1 the offset factor is zero, so the button is centred. For n=2 the buttons
-				// sit 85px apart, symmetric about the centre. They go half a button height below
-				// the label.
-				b.Location=new Point((ClientSize.Width-b.Size.Width+(2*i-n+1)*(n-1)*(b.Size.Width+10))/2,label.Location.Y+label.Size.Height+button1.Size.Height/2);
+				// For n=1 the offset factor is zero, so the button is centred. For n=2 or 3 the
+				// buttons sit 85px apart, symmetric about the centre. They go half a button height
+				// below the label.
+				b.Location=new Point((ClientSize.Width-b.Size.Width+(2*i-n+1)*(b.Size.Width+10))/2,label.Location.Y+label.Size.Height+button1.Size.Height/2);
 			}
 		}
 
@@ -157,16 +198,17 @@ namespace EvvaTo
 
 		public static DialogResult Show(IWin32Window window,String text,String caption,MessageBoxButtons buttons)
 		{
-			BranelorMessageBox mcsmessageBox=new BranelorMessageBox();
-			mcsmessageBox.label.Text=text;
-			mcsmessageBox.Text=caption;
-			mcsmessageBox.DoButtonLayout(buttons);
-			// Without an owner, ShowDialog is called with no owner argument.
-			if(window==null)
-				return mcsmessageBox.ShowDialog();
-			else
-				return mcsmessageBox.ShowDialog(window);
-				
+			using(BranelorMessageBox mcsmessageBox=new BranelorMessageBox())
+			{
+				mcsmessageBox.label.Text=text;
+				mcsmessageBox.Text=caption;
+				mcsmessageBox.DoButtonLayout(buttons);
+				// Without an owner, ShowDialog is called with no owner argument.
+				if(window==null)
+					return mcsmessageBox.ShowDialog();
+				else
+					return mcsmessageBox.ShowDialog(window);
+			}
 		}
 
 		protected override void Dispose( bool disposing )

@@ -198,6 +198,8 @@ namespace EvvaTo
                         maximum = 100;
                         knobCalc = new KnobCalcLog(minimum, maximum);
                         Value = val;
+                        // This is needed because Value = val above does not update the text box.
+                        SetTextBoxText(Value);
                     }
                     else
                     {
@@ -989,13 +991,13 @@ namespace EvvaTo
         }
 
         /// <summary>
-        /// There are NumMajorTickIntervals + 1 majors from Minimum, with an integer step of (Max -
-        /// Min) / intervals. The minors sit at v + (j + 1) * increm, so the last minor of each
+        /// There are NumMajorTickIntervals + 1 majors from Minimum, with a step of (Max - Min) /
+        /// intervals. The minors sit at v + (j + 1) * increm, so the last minor of each
         /// interval falls on the next major. For example, 0..100 gives minors at 4..20.
         /// </summary>
         private void DrawScale(Graphics g)
         {
-            int increment = (int)((Maximum - Minimum) / NumMajorTickIntervals);
+            double increment = (Maximum - Minimum) / NumMajorTickIntervals;
             for (int i = 0; i <= NumMajorTickIntervals; i++)
             {
                 double v = Minimum + i * increment;
@@ -1069,7 +1071,7 @@ namespace EvvaTo
             pdask = new Point();
             pdask = p;
 
-            Size sz = TextRenderer.MeasureText(strVal, Font);
+            Size sz = TextRenderer.MeasureText(strVal, LabelFont);
             // Two pixels are taken off MeasureText's width to tighten the box.
             sz.Width = sz.Width - 2;
 

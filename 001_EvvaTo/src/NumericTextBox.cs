@@ -198,6 +198,11 @@ namespace EvvaTo
 					MessageBox.Show("invalid format: " + fe.Message.ToString());
 					return new decimal(0);
 				}
+				catch(System.OverflowException oe)
+				{
+					MessageBox.Show("Exceeded min/max value!" + oe.Message.ToString());
+					return new decimal(0);
+				}
 			}
 		}
 

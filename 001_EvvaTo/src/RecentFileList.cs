@@ -40,6 +40,7 @@ namespace EvvaTo
                     // Max must exist as a DWORD under MRU\Settings for this unboxing cast to
                     // succeed.
                     this.MaxItems = (int)rkMRU.GetValue("Max");
+                    rkMRU.Close();
                 }
 
                 string[] values = rk.GetValueNames();
@@ -64,13 +65,14 @@ namespace EvvaTo
         /// </summary>
         public void Save()
         {
-            RegistryKey rk = Application.UserAppDataRegistry.OpenSubKey("MRU");
+            RegistryKey rk = Application.UserAppDataRegistry.OpenSubKey("MRU", true);
             if (rk != null)
             {
+                // Every name is removed before rewriting so no names from a longer earlier list
+                // are left behind; the Settings subkey stays.
+                foreach (string v in rk.GetValueNames())
+                    rk.DeleteValue(v);
                 rk.Close();
-                // The whole key is removed before rewriting so no names from a longer earlier list
-                // are left behind.
-                Application.UserAppDataRegistry.DeleteSubKeyTree("MRU");
             }
 
             rk = Application.UserAppDataRegistry.CreateSubKey("MRU");

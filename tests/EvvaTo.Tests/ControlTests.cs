@@ -128,18 +128,49 @@ namespace EvvaTo.Tests
         [Fact]
         public void DragTurnsAlongTheLogarithmicScale()
         {
+            // From the start at 225 degrees to straight up (90) is 135 degrees: one and a half
+            // decades of 90, so 10^1.5.
+            Assert.Equal(System.Math.Pow(10, 1.5), HalfTurn(1, 1000), 1);
+            // A minimum that is no power of ten starts the sweep all the same.
+            Assert.Equal(2 * System.Math.Pow(10, 1.5), HalfTurn(2, 2000), 1);
+            // A range of less than a decade spreads over the whole sweep.
+            Assert.Equal(System.Math.Sqrt(5), HalfTurn(1, 5), 2);
+        }
+
+        /// <summary>Turns a logarithmic knob from its start at Minimum to straight up.</summary>
+        static double HalfTurn(double minimum, double maximum)
+        {
             var knob = new KnobCtl { Size = new Size(100, 80), LogarithmicScale = true };
-            knob.Maximum = 1000;
-            knob.Value = 1;
+            knob.Maximum = maximum;
+            knob.Minimum = minimum;
+            knob.Value = minimum;
             using (Ui.Host(knob))
             {
                 var centre = Centre(knob);
-                // From the start at 225 degrees to straight up (90) is 135 degrees: one and a half
-                // decades of 90, so 10^1.5.
                 Ui.Mouse(knob, "OnMouseDown", centre.X - 20, centre.Y + 20);
                 Ui.Mouse(knob, "OnMouseUp", centre.X, centre.Y - 20);
-                Assert.Equal(System.Math.Pow(10, 1.5), knob.Value, 1);
+                return knob.Value;
             }
+        }
+
+        [Fact]
+        public void MajorTicksOfARangeNarrowerThanItsIntervalsSpreadOverTheSweep()
+        {
+            // Each major tick is marked by a cyan point: 0..4 in five intervals has as many, at
+            // the same places, as 0..100.
+            Assert.Equal(CyanPixels(0, 100), CyanPixels(0, 4));
+        }
+
+        static int CyanPixels(double minimum, double maximum)
+        {
+            var knob = new KnobCtl { Size = new Size(160, 140), Minimum = minimum, Maximum = maximum };
+            var bmp = new Bitmap(160, 140);
+            knob.DrawToBitmap(bmp, new Rectangle(0, 0, 160, 140));
+            int n = 0;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.Cyan.ToArgb()) n++;
+            return n;
         }
 
         [Fact]
@@ -230,6 +261,20 @@ namespace EvvaTo.Tests
             var third = new RecentFileList();
             third.Load();
             Assert.Equal(new[] { "d", "a" }, third.Items);
+
+            // A maximum set under MRU\Settings outlives every save.
+            using (var settings = Application.UserAppDataRegistry.CreateSubKey(@"MRU\Settings"))
+                settings.SetValue("Max", 2);
+            try
+            {
+                third.Load();
+                third.Insert("e");
+                var fourth = new RecentFileList();
+                fourth.Load();
+                Assert.Equal(2, fourth.MaxItems);
+                Assert.Equal(new[] { "e" }, fourth.Items);
+            }
+            finally { Application.UserAppDataRegistry.DeleteSubKeyTree(@"MRU\Settings", false); }
         }
     }
 }

@@ -45,9 +45,10 @@ namespace EvvaTo.Tests
 
     public class BranelorMessageBoxTests
     {
-        static (DialogResult, Button[]) ShowAndClick(MessageBoxButtons buttons, string click)
+        static (DialogResult, Button[], int) ShowAndClick(MessageBoxButtons buttons, string click)
         {
             Button[] visible = null;
+            int width = 0;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -55,34 +56,49 @@ namespace EvvaTo.Tests
                 if (box == null)
                     return;
                 timer.Stop();
+                // The box is disposed once Show returns, so its width is taken while it shows.
+                width = box.ClientSize.Width;
                 visible = box.Controls.OfType<Button>().Where(b => b.Visible).OrderBy(b => b.Left).ToArray();
                 visible.First(b => b.Text == click).PerformClick();
             };
             timer.Start();
             var result = BranelorMessageBox.Show("Keep the settings of this measurement?", "Question", buttons);
             timer.Dispose();
-            return (result, visible);
+            return (result, visible, width);
         }
 
         [Fact]
         public void OkShowsOneCentredButton()
         {
-            var (result, buttons) = ShowAndClick(MessageBoxButtons.OK, "OK");
+            var (result, buttons, width) = ShowAndClick(MessageBoxButtons.OK, "OK");
             Assert.Equal(DialogResult.OK, result);
             var ok = Assert.Single(buttons);
-            Assert.InRange(ok.Left + ok.Width / 2 - ok.Parent.ClientSize.Width / 2, -1, 1);
+            Assert.InRange(ok.Left + ok.Width / 2 - width / 2, -1, 1);
         }
 
         [Fact]
         public void YesNoShowsTwoButtonsSideBySideAndReturnsTheChosenOne()
         {
-            var (result, buttons) = ShowAndClick(MessageBoxButtons.YesNo, "No");
+            var (result, buttons, width) = ShowAndClick(MessageBoxButtons.YesNo, "No");
             Assert.Equal(DialogResult.No, result);
             Assert.Equal(new[] { "Yes", "No" }, buttons.Select(b => b.Text));
             Assert.Equal(buttons[0].Top, buttons[1].Top);
             Assert.Equal(buttons[0].Width + 10, buttons[1].Left - buttons[0].Left);
-            int middle = buttons[0].Parent.ClientSize.Width / 2;
+            int middle = width / 2;
             Assert.InRange(middle - buttons[0].Right - (buttons[1].Left - middle), -1, 1);
+        }
+
+        [Fact]
+        public void ThreeButtonsShowSideBySideInsideTheBox()
+        {
+            var (result, buttons, width) = ShowAndClick(MessageBoxButtons.YesNoCancel, "Cancel");
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal(new[] { "Yes", "No", "Cancel" }, buttons.Select(b => b.Text));
+            Assert.Equal(buttons[0].Width + 10, buttons[1].Left - buttons[0].Left);
+            Assert.Equal(buttons[0].Width + 10, buttons[2].Left - buttons[1].Left);
+            Assert.True(buttons[0].Left >= 0 && buttons[2].Right <= width);
+            Assert.Equal(new[] { "Retry", "Cancel" }, ShowAndClick(MessageBoxButtons.RetryCancel, "Retry").Item2.Select(b => b.Text));
+            Assert.Equal(DialogResult.Ignore, ShowAndClick(MessageBoxButtons.AbortRetryIgnore, "Ignore").Item1);
         }
     }
 }
