@@ -592,7 +592,7 @@ public class HeadstageIDTypeObject
 
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		return _IdType.Entry.GetHashCode();
 	}
 }
 

@@ -213,14 +213,13 @@ namespace Branelor.Usb
         /// <returns>Array of CBranelorUsbListEntryNet objects.</returns>
 		public unsafe CBranelorUsbListEntryNet[] GetUsbListEntries()
 		{
-            // The array length is fixed here, but the loop below reads the count again on each
-            // pass. If a device arrives in between, the index can run past the array.
+            // The count is taken once, so a device arriving while the entries are read does not
+            // run the index past the array.
             uint eintraege = Module1.bvl(m_pBranelorUsbList);
 			GC.KeepAlive(this);
 			CBranelorUsbListEntryNet[] l = new CBranelorUsbListEntryNet[eintraege];
 			uint g;
-			// Count is re-read on every iteration rather than cached.
-			for (g = 0; (g < Module1.bvl(m_pBranelorUsbList)); ++g) {
+			for (g = 0; (g < eintraege); ++g) {
 				CBranelorUsbListEntryNet list_entry = new CBranelorUsbListEntryNet(Module1.bvk(m_pBranelorUsbList, g));
 				l[g] = list_entry;
 				if (!String.IsNullOrEmpty(this.FormatTemplate))

@@ -135,6 +135,7 @@ namespace Branelor.Usb
 		private unsafe void DeleteFilterProperty()
 		{
 			Module1.delete(m_pFilterParameter, 28u);
+			m_pFilterParameter = null;
 			GC.KeepAlive(this);
 		}
 

@@ -100,16 +100,16 @@ namespace Branelor.Usb
             int roiIndex = 0;
             foreach (KeyValuePair<int, CCMOSMeaDeviceNet.CRegionOfInterestRect> roi in rois)
             {
-                if (roi.Value.m_Left - 1 < minColumn)
+                if (roi.Value != null && roi.Value.m_Left - 1 < minColumn)
                 {
                     minColumn = roi.Value.m_Left - 1;
                 }
-                if (roi.Value.m_Right - 1 > maxColumn)
+                if (roi.Value != null && roi.Value.m_Right - 1 > maxColumn)
                 {
                     maxColumn = roi.Value.m_Right - 1;
                 }
                 m_index_to_roiID[roiIndex] = roi.Key;
-                m_rois.Add(roi.Key, roi.Value.DeepCopy());
+                m_rois.Add(roi.Key, roi.Value != null ? roi.Value.DeepCopy() : null);
                 roiIndex++;
             }
             List<int> roiChannelCounts = new List<int>();

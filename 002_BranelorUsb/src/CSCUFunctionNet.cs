@@ -32,10 +32,10 @@ namespace Branelor.Usb
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void raise_GetAvailableHeadstagesEvent(UInt32 AvailableHeadstages)
         {
-            // Unlike the base event, the field is read twice here, so a concurrent remove between
-            // check and call can leave a null delegate.
-            if (GetAvailableHeadstagesDelegate != null)
-                GetAvailableHeadstagesDelegate(AvailableHeadstages);
+            // The field is read once, so a concurrent remove cannot leave a null delegate.
+            OnGetAvailableHeadstages del = GetAvailableHeadstagesDelegate;
+            if (del != null)
+                del(AvailableHeadstages);
 
             GC.KeepAlive(this);
         }
@@ -61,8 +61,9 @@ namespace Branelor.Usb
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void raise_IsHeadstageAvailableEvent(UInt32 Headstage, [MarshalAs(UnmanagedType.U1)] bool available)
         {
-            if (IsHeadstageAvailableDelegate != null)
-                IsHeadstageAvailableDelegate(Headstage, available);
+            OnIsHeadstageAvailable del = IsHeadstageAvailableDelegate;
+            if (del != null)
+                del(Headstage, available);
 
             GC.KeepAlive(this);
         }

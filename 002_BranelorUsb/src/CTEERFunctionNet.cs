@@ -99,12 +99,11 @@ namespace Branelor.Usb
 				}
 				while (chunkIndex < fullChunks);
 			}
-			// The last chunk is requested at full size, but only the remaining samples are copied,
-			// e.g. 1808 / 4 = 452.
+			// The last chunk is requested with only the remaining samples, e.g. 1808 / 4 = 452.
 			uint remainingBytes = totalBytes % MaxChunkSize_Byte;
 			if (remainingBytes > 0u)
 			{
-				int[] lastChunk = GetSampleBufferChunk((int)MaxFloats);
+				int[] lastChunk = GetSampleBufferChunk((int)(remainingBytes / BytesPerSample));
 				uint restIndex = 0u;
 				uint restSamples = remainingBytes / BytesPerSample;
 				if (0u < restSamples)

@@ -140,7 +140,7 @@ namespace Branelor.Usb
             for (int index = 0; index < this.m_index_to_roiID.Length; index++)
             {
                 int framesRead;
-                short[][] frameData = ChannelBlock.ReadAsFrameArrayI16(0, index, frames, out framesRead);
+                short[][] frameData = ChannelBlock.ReadAsFrameArrayI16(0, index, frames_ret, out framesRead);
                 data.Add(this.m_index_to_roiID[index], frameData);
             }
             GC.KeepAlive(this);

@@ -81,6 +81,7 @@ namespace Branelor.Usb
                         {
                             flag = false;
                         }
+                        net.Dispose();
                     }
                     else
                     {

@@ -99,6 +99,7 @@ namespace Branelor.Usb
         private unsafe void DeleteNative()
         {
             NativeModule.delete((void*) this.m_pFilterCoefficients, 48u);
+            this.m_pFilterCoefficients = null;
             GC.KeepAlive(this);
         }
         
