@@ -312,14 +312,25 @@ namespace IFBControl
 
             if (imageIndex < MaxNumImages)
             {
-                // Nothing in this handler re-enables the slots; CbDeviceListSelectedIndexChanged
-                // does that when a device is loaded again.
+                // Nothing in this handler re-enables the slots after a select;
+                // CbDeviceListSelectedIndexChanged does that when a device is loaded again.
                 this.WaitGui();
-                // If the connect fails, the device keeps its current image without any message.
+                // If the connect or the select fails, the device keeps its current image without
+                // any message, and it is loaded again so that its slots can be chosen.
+                bool selected = false;
                 if (this.mReader.Connect((CBranelorUsbListEntryNet)(this.cbDeviceList.SelectedItem), DataMode) == 0)
                 {
-                    this.mReader.MultibootSelectImage(imageIndex);
+                    try
+                    {
+                        this.mReader.MultibootSelectImage(imageIndex);
+                        selected = true;
+                    }
+                    catch (Exception) { }
                     this.mReader.Disconnect();
+                }
+                if (!selected)
+                {
+                    this.CbDeviceListSelectedIndexChanged(sender, e);
                 }
             }
         }

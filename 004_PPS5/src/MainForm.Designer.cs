@@ -84,7 +84,7 @@ namespace PPS5
       this.avFaderA.InSideColor = System.Drawing.Color.Lime;
       this.avFaderA.Location = new System.Drawing.Point(3, 44);
       this.avFaderA.MaxArea = 100;
-      this.avFaderA.Maximum = 100;
+      this.avFaderA.Maximum = 10000;
       this.avFaderA.MaxRange = 10000;
       this.avFaderA.MinArea = 0;
       this.avFaderA.Minimum = 0;

@@ -121,8 +121,10 @@ namespace PPS5
         if (entry.Equals(connectedentry))
         {
           // This flag makes the SelectedItem assignment below refresh the controls without
-          // reconnecting. It is reset once that handler has run.
+          // reconnecting. It is reset once that handler has run. The speeds are saved first, as
+          // that handler reads them back from the ini file.
           already_connected = true;
+          WriteIniFile();
           sameentry = entry;
         }
         cbSerialNumbers.Items.Add(entry);

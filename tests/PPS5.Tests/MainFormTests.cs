@@ -135,6 +135,25 @@ Motor3_1_MaxSpeed=3000
         }
 
         [Fact]
+        public void WithoutAPumpTheSingleFaderSpansTheRangeOfTheMultiFaders()
+        {
+            file.Write("");
+            var form = Start();
+            try
+            {
+                Assert.False(Field<BRANELORControlLED>(form, "branelorControlLED1").On);
+                foreach (var name in new[] { "avFaderA", "avFaderB0" })
+                {
+                    var fader = Field<AVFader>(form, name);
+                    Ui.Mouse(fader, "OnMouseDown", 20, 300);
+                    Ui.Mouse(fader, "OnMouseMove", 20, -2000);
+                    Assert.Equal(10000, fader.Value);
+                }
+            }
+            finally { Quit(form); }
+        }
+
+        [Fact]
         public void TypedSpeedsRunAndStopAndLeavingSendsOnlyToARunningChannel()
         {
             var form = Start();
