@@ -53,35 +53,33 @@ namespace EvvaTo
 			DrawMenuBar(window);
 		}
 
+		/// <summary>
+		/// Shows the button with the answer it gives; its text is the answer's name, e.g. "Retry".
+		/// </summary>
+		private static void ShowButton(Button button,DialogResult result)
+		{
+			button.Visible=true;
+			button.Text=result.ToString();
+			button.DialogResult=result;
+		}
+
 		private void DoButtonLayout(MessageBoxButtons buttons)
 		{
 			if(buttons==MessageBoxButtons.OK)
 			{
-				this.button1.Visible=true;
-				button1.Text="OK";
-				button1.DialogResult = DialogResult.OK;
+				ShowButton(button1,DialogResult.OK);
 				CenterButton(1);
 			}
 			else if(buttons==MessageBoxButtons.OKCancel)
 			{
-				this.button1.Visible=true;
-				button1.Text="OK";
-				button1.DialogResult = DialogResult.OK;
-
-				this.button2.Visible=true;
-				button2.Text="Cancel";
-				button2.DialogResult = DialogResult.Cancel;
+				ShowButton(button1,DialogResult.OK);
+				ShowButton(button2,DialogResult.Cancel);
 				CenterButton(2);
 			}
 			else if(buttons == MessageBoxButtons.YesNo)
 			{
-				this.button1.Visible=true;
-				button1.Text="Yes";
-				button1.DialogResult = DialogResult.Yes;
-	
-				this.button2.Visible=true;
-				button2.Text="No";
-				button2.DialogResult = DialogResult.No;
+				ShowButton(button1,DialogResult.Yes);
+				ShowButton(button2,DialogResult.No);
 				CenterButton(2);	
 				// Reading Handle creates the window handle if it does not exist yet. This layout
 				// is the only one that edits the system menu.
@@ -89,43 +87,22 @@ namespace EvvaTo
 			}
 			else if(buttons == MessageBoxButtons.YesNoCancel)
 			{
-				this.button1.Visible=true;
-				button1.Text="Yes";
-				button1.DialogResult = DialogResult.Yes;
-
-				this.button2.Visible=true;
-				button2.Text="No";
-				button2.DialogResult = DialogResult.No;
-
-				this.button3.Visible=true;
-				button3.Text="Cancel";
-				button3.DialogResult = DialogResult.Cancel;
+				ShowButton(button1,DialogResult.Yes);
+				ShowButton(button2,DialogResult.No);
+				ShowButton(button3,DialogResult.Cancel);
 				CenterButton(3);
 			}
 			else if(buttons == MessageBoxButtons.RetryCancel)
 			{
-				this.button1.Visible=true;
-				button1.Text="Retry";
-				button1.DialogResult = DialogResult.Retry;
-
-				this.button2.Visible=true;
-				button2.Text="Cancel";
-				button2.DialogResult = DialogResult.Cancel;
+				ShowButton(button1,DialogResult.Retry);
+				ShowButton(button2,DialogResult.Cancel);
 				CenterButton(2);
 			}
 			else if(buttons == MessageBoxButtons.AbortRetryIgnore)
 			{
-				this.button1.Visible=true;
-				button1.Text="Abort";
-				button1.DialogResult = DialogResult.Abort;
-
-				this.button2.Visible=true;
-				button2.Text="Retry";
-				button2.DialogResult = DialogResult.Retry;
-
-				this.button3.Visible=true;
-				button3.Text="Ignore";
-				button3.DialogResult = DialogResult.Ignore;
+				ShowButton(button1,DialogResult.Abort);
+				ShowButton(button2,DialogResult.Retry);
+				ShowButton(button3,DialogResult.Ignore);
 				CenterButton(3);
 			}
 		}
