@@ -40,7 +40,7 @@ namespace EvvaTo
         private Color _tickDisabledColor = System.Drawing.SystemColors.GrayText;
         private Color _outSideColor = Color.Red;
         private Color _inSideColor = Color.Lime;
-        private Color _AreaColor = Color.White;
+        private Color _areaColor = Color.White;
         private bool _showOutUpperMinMaxArea;
         private bool _showOutLowerMinMaxArea;
         private bool _showInMinMaxArea;
@@ -474,8 +474,8 @@ namespace EvvaTo
         [Description("Color inside min max value")]
         public Color AreaColor
         {
-            set { _AreaColor = value; this.Invalidate(); }
-            get { return _AreaColor; }
+            set { _areaColor = value; this.Invalidate(); }
+            get { return _areaColor; }
         }
 
         #endregion
@@ -534,14 +534,8 @@ namespace EvvaTo
             Color color = _tickColor;
             // When disabled, the ticks, the labels and the dull slider edges all use the disabled
             // colour.
-            switch (Enabled)
-            {
-                case true:
-                    break;
-                case false:
-                    color = _tickDisabledColor;
-                    break;
-            }
+            if (!Enabled)
+                color = _tickDisabledColor;
 
             Pen tickPen = new Pen(color, 1);
             Pen majorTickPen = new Pen(color, 2);
@@ -549,22 +543,18 @@ namespace EvvaTo
             Pen shiny = new Pen(Color.White, 1);
             Pen dull = new Pen(Color.Black, 1);
 
-            switch (Enabled)
+            if (!Enabled)
             {
-                case true:
-                    break;
-                case false:
-                    color = _tickDisabledColor;
-                    shiny = new Pen(Color.White, 1);
-                    dull = new Pen(color, 1);
-                    break;
+                color = _tickDisabledColor;
+                shiny = new Pen(Color.White, 1);
+                dull = new Pen(color, 1);
             }
 
             Pen handlePen = new Pen(Color.DarkGray, 1);
             Pen dragHandlePen = new Pen(Color.Red, 1);
 
-            // Find out how much change 1 pixel in the y values
-            double pixelChange = ((double)this._maxRange - (double)this._minRange) / (double)this._tickFrequency;
+            // The number of tick intervals on the scale
+            double tickIntervals = (this._maxRange - this._minRange) / this._tickFrequency;
 
             int i = 0;
             SizeF maxLabelWidth = new SizeF(0, 10);
@@ -587,17 +577,17 @@ namespace EvvaTo
             }
             // Rounds down to a multiple of 4 so width / 4 and width / 2 place the handle evenly.
             // Example: Width 56 with labels 17.6 wide gives 56 - 18 = 38, which rounds down to 36.
-            width = ((int)(this.Width - ((int)maxLabelWidth.Width + 1)) / 4) * 4;
+            width = ((this.Width - ((int)maxLabelWidth.Width + 1)) / 4) * 4;
 
             bool defaultHeight = false;
             // Remembers that this is the first paint so the handle can be placed once height is
             // known (see the end of this method).
             if (height == -1) defaultHeight = true;
             // Example: Height 120 with labels 13 high gives a scale 103 px tall.
-            height = (int)this.Height - ((int)maxLabelWidth.Height + 4);
-            // pixelChange is the number of tick intervals, (100 - 0) / 5 = 20 with the defaults.
-            // The gap between ticks is therefore 103 / 20 = 5.15 px.
-            double pixelSeparation = (double)height / (double)pixelChange;
+            height = this.Height - ((int)maxLabelWidth.Height + 4);
+            // tickIntervals is (100 - 0) / 5 = 20 with the defaults. The gap between ticks is
+            // therefore 103 / 20 = 5.15 px.
+            double pixelSeparation = height / tickIntervals;
             // (120 - 103) / 2 is integer division, so topY = 8 and bottomY = 112. This half of the
             // leftover height sits above the scale.
             double topY = (Height - height) / 2;
@@ -607,27 +597,27 @@ namespace EvvaTo
             {
                 // Maps a value to a y position: bottomY minus its share of height. Example:
                 // Maximum 80 on 0..100 gives 112 - 1 - 82.4, which truncates to 28.
-                int MaxPosition = (int)(bottomY - 1 - ((double)height * ( (double)this._maxValue - (double)this._minRange) / ((double)this._maxRange - (double)this._minRange)));
-                int MinPosition = (int)(bottomY - ((double)height * ((double)this._minValue - (double)this._minRange) / ((double)this._maxRange - (double)this._minRange)));
-                SolidBrush OutSideBrush = new SolidBrush(_outSideColor);
-                SolidBrush InSideBrush = new SolidBrush(_inSideColor);
+                int maxPosition = (int)(bottomY - 1 - (height * (this._maxValue - this._minRange) / (this._maxRange - this._minRange)));
+                int minPosition = (int)(bottomY - (height * (this._minValue - this._minRange) / (this._maxRange - this._minRange)));
+                SolidBrush outSideBrush = new SolidBrush(_outSideColor);
+                SolidBrush inSideBrush = new SolidBrush(_inSideColor);
 
                 // Fills the band from the Minimum line down to the bottom of the scale.
-                if (_showOutLowerMinMaxArea) e.Graphics.FillRectangle(OutSideBrush, 5, (float)MinPosition, (float)width - 11, (float)bottomY - MinPosition);
+                if (_showOutLowerMinMaxArea) e.Graphics.FillRectangle(outSideBrush, 5, minPosition, width - 11, (float)bottomY - minPosition);
                 // Fills the band from the top of the scale down to the Maximum line.
-                if (_showOutUpperMinMaxArea) e.Graphics.FillRectangle(OutSideBrush, 5, (float)topY, (float)width - 11, (float)MaxPosition - (float)topY);
+                if (_showOutUpperMinMaxArea) e.Graphics.FillRectangle(outSideBrush, 5, (float)topY, width - 11, maxPosition - (float)topY);
                 // Fills the band between the Maximum and Minimum lines. All three bands start 5 px
                 // in and are width - 11 wide.
-                if (_showInMinMaxArea) e.Graphics.FillRectangle(InSideBrush, 5, (float)MaxPosition, (float)width - 11, (float)MinPosition - (float)MaxPosition);
+                if (_showInMinMaxArea) e.Graphics.FillRectangle(inSideBrush, 5, maxPosition, width - 11, minPosition - maxPosition);
             }
 
             if (_showArea)
             {
-                SolidBrush InSideBrush = new SolidBrush(_AreaColor);
+                SolidBrush areaBrush = new SolidBrush(_areaColor);
                 // Same mapping as above, applied to MinArea and MaxArea.
-                int MaxPosition = (int)(bottomY - ((double)height * ((double)this._maxArea - (double)this._minRange) / ((double)this._maxRange - (double)this._minRange)));
-                int MinPosition = (int)(bottomY - ((double)height * ((double)this._minArea - (double)this._minRange) / ((double)this._maxRange - (double)this._minRange)));
-                e.Graphics.FillRectangle(InSideBrush, 5, (float)MaxPosition, (float)width - 11, (float)MinPosition - (float)MaxPosition);
+                int maxPosition = (int)(bottomY - (height * (this._maxArea - this._minRange) / (this._maxRange - this._minRange)));
+                int minPosition = (int)(bottomY - (height * (this._minArea - this._minRange) / (this._maxRange - this._minRange)));
+                e.Graphics.FillRectangle(areaBrush, 5, maxPosition, width - 11, minPosition - maxPosition);
             }
 
             // Draw the main line
@@ -635,15 +625,15 @@ namespace EvvaTo
 
             // Draw the ticks
             i = 0;
-            // value2 goes down one TickFrequency per tick, so each tick asks the handler about the
+            // tickValue goes down one TickFrequency per tick, so each tick asks the handler about the
             // same value the measuring loop used.
-            double value2 = this._maxRange;
+            double tickValue = this._maxRange;
             // The position is accumulated as a double so fractional gaps such as 5.15 px do not
             // drift.
             for (double pos = topY; pos <= bottomY; pos += pixelSeparation)
             {
                 bool major = i++ % this._minorTicks == 0;
-                OnCustomTickLabel(value2, ref major);
+                OnCustomTickLabel(tickValue, ref major);
                 if (major)
                 {
                     // Major ticks are 2 px wide and start at x = 5. Minor ticks start at x = 9 and
@@ -656,7 +646,7 @@ namespace EvvaTo
                     e.Graphics.DrawLine(tickPen, 9, (float)pos, width / 2 - 6, (float)pos);
                     e.Graphics.DrawLine(tickPen, width / 2 + 4, (float)pos, width - 10, (float)pos);
                 }
-                value2 -= this._tickFrequency;
+                tickValue -= this._tickFrequency;
             }
 
             // Draw the labels
@@ -665,16 +655,16 @@ namespace EvvaTo
             // of the tick area.
             drawFormat.LineAlignment = StringAlignment.Center;
             i = 0;
-            value2 = this._maxRange;
+            tickValue = this._maxRange;
             for (double pos = topY; pos <= bottomY; pos += pixelSeparation)
             {
                 bool major = i++ % this._minorTicks == 0;
-                String label = OnCustomTickLabel(value2, ref major);
+                String label = OnCustomTickLabel(tickValue, ref major);
                 if (major)
                 {
-                    e.Graphics.DrawString(label != null ? label : value2.ToString(this._format), this.Font, new SolidBrush(color), width, (float)pos, drawFormat);
+                    e.Graphics.DrawString(label != null ? label : tickValue.ToString(this._format), this.Font, new SolidBrush(color), width, (float)pos, drawFormat);
                 }
-                value2 -= this._tickFrequency;
+                tickValue -= this._tickFrequency;
             }
 
             // Draw the slider
@@ -873,17 +863,17 @@ namespace EvvaTo
         private void CalculateSliderValue()
         {
             // Example: sliderpos 77 with height 103 gives 100 - 0.7476 × 100 ≈ 25.24.
-            double rangeDelta = this._maxRange - ((double)this.sliderpos / (double)this.height) * (this._maxRange - this._minRange);
+            double value = this._maxRange - ((double)this.sliderpos / this.height) * (this._maxRange - this._minRange);
             // Clamped so the Value setter does not refuse the result.
-            if (rangeDelta < this._minValue)
+            if (value < this._minValue)
             {
-                rangeDelta = this._minValue;
+                value = this._minValue;
             }
-            if (rangeDelta > this._maxValue)
+            if (value > this._maxValue)
             {
-                rangeDelta = this._maxValue;
+                value = this._maxValue;
             }
-            this.Value = rangeDelta;
+            this.Value = value;
             MoveSlider();
         }
 

@@ -122,8 +122,8 @@ namespace EvvaTo
 		/// </summary>
 		protected string GetElipseFilename()
 		{
-			Graphics grap = this.CreateGraphics();
-			IntPtr h = grap.GetHdc();
+			Graphics graphics = this.CreateGraphics();
+			IntPtr h = graphics.GetHdc();
 
 			// Select the control's current font into the device context
 			IntPtr hFont = this.Font.ToHfont();
@@ -139,8 +139,8 @@ namespace EvvaTo
 			// Restore the old font to the device context
 			SelectObject(h, old);
 			DeleteObject(hFont);
-			grap.ReleaseHdc(h);
-			grap.Dispose();
+			graphics.ReleaseHdc(h);
+			graphics.Dispose();
 			return sb.ToString();
 		}
 		#endregion

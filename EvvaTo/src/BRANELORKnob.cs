@@ -77,21 +77,15 @@ namespace EvvaTo
 			for (; deg < -90; deg += 360)
 				;
 
-			Int32 decade;
-			Double deg_pos;
-			deg_pos = 225 - deg;
+			Double deg_pos = 225 - deg;
 			// Example with Min=1 and Max=1000: there are 3 decades of 90 degrees each. At deg=0,
 			// deg_pos=225 gives decade 2 with 45 left over, so val=10^0.5*100≈316.
-			decade = (Int32)(deg_pos / DegDecade());
-			Double deg_mod;
-			deg_mod = deg_pos - decade * DegDecade();
+			Int32 decade = (Int32)(deg_pos / DegDecade());
+			Double deg_mod = deg_pos - decade * DegDecade();
 
+			Double log10 = deg_mod / DegDecade();
 
-			Double log10;
-			log10 = deg_mod / DegDecade();
-
-			Double val;
-			val = Math.Pow(10, log10);
+			Double val = Math.Pow(10, log10);
 			Double log10_min = Math.Log10(Min);
 			Double mul = Math.Pow(10, log10_min + decade);
 			val *= mul;
@@ -111,8 +105,7 @@ namespace EvvaTo
 			// Counts decades, a partial one included, so Max sits at the end of the sweep. Log10
 			// needs Min and Max above zero.
 			Double decades = log10max - log10min;
-			Double deg_decade = 270.0 / decades;
-			return deg_decade;
+			return 270.0 / decades;
 		}
 
 		public override Double DegFromVal(Double val)
@@ -127,10 +120,7 @@ namespace EvvaTo
 			Int32 decade = (Int32)Math.Floor(Math.Log10(val));
 			Double degdecade = DegDecade();
 			Double valrel = val * Math.Pow(10, -decade);
-			Double log10val = valrel;
-			Double vallog10 = Math.Log10(log10val);
-			Double valdeg = vallog10 * degdecade;
-			return valdeg;
+			return Math.Log10(valrel) * degdecade;
 		}
 
 		private Double DegMajorDecade(Double val)

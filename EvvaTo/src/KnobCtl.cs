@@ -598,10 +598,9 @@ namespace EvvaTo
         /// </summary>
         private Point GetPointerPosition()
         {
-            Point p;
             Double degree = knobCalc.DegFromValRad(Value);
 
-            p = new Point();
+            Point p = new Point();
             p.X = (int)(Math.Cos(degree) * (rKnob.Width / 2 - PointerMargin) + rKnob.X + rKnob.Width/2);
             p.Y = (int)(-Math.Sin(degree) * (rKnob.Width / 2 - PointerMargin) + rKnob.Y + rKnob.Height/2);
             
@@ -643,10 +642,7 @@ namespace EvvaTo
 
         private double GetValueFromPosition(Point p, double refDeg)
         {
-            double degree = GetDegreeFromPosition(p);
-            double val = knobCalc.ValFromDeg(degree - refDeg);
-
-            return val;
+            return knobCalc.ValFromDeg(GetDegreeFromPosition(p) - refDeg);
         }
 
         /// <summary>
@@ -658,17 +654,15 @@ namespace EvvaTo
         /// </summary>
         private Point GetScaleMarkerPosMajorInner(double degree)
         {
-            Point p;
-            p = new Point();
-            p.X = (int)Math.Round(Math.Cos(degree) * ((rKnob.Width / 2d) - 0 + (majorTickLength + majorTickMargin)) + rKnob.X + rKnob.Width / 2);
-            p.Y = (int)Math.Round(-Math.Sin(degree) * ((rKnob.Width / 2d) - 0 + (majorTickLength + majorTickMargin)) + rKnob.Y + rKnob.Height / 2);
+            Point p = new Point();
+            p.X = (int)Math.Round(Math.Cos(degree) * ((rKnob.Width / 2d) + (majorTickLength + majorTickMargin)) + rKnob.X + rKnob.Width / 2);
+            p.Y = (int)Math.Round(-Math.Sin(degree) * ((rKnob.Width / 2d) + (majorTickLength + majorTickMargin)) + rKnob.Y + rKnob.Height / 2);
             return p;
         }
 
         private Point GetScaleMarkerPosMajorOuter(double degree)
         {
-            Point p;
-            p = new Point();
+            Point p = new Point();
             p.X = (int)Math.Round(Math.Cos(degree) * (rKnob.Width / 2d - majorTickLength + ( majorTickLength + majorTickMargin)) + rKnob.X + rKnob.Width / 2);
             p.Y = (int)Math.Round(-Math.Sin(degree) * (rKnob.Width / 2d - majorTickLength + (majorTickLength + majorTickMargin)) + rKnob.Y + rKnob.Height / 2);
 
@@ -681,17 +675,15 @@ namespace EvvaTo
         /// </summary>
         private Point GetScaleMarkerPosMinorInner(double degree)
         {
-            Point p;
-            p = new Point();
-            p.X = (int)(Math.Cos(degree) * ((rKnob.Width / 2d) - 0  + ( minorTickLength + minorTickMargin)) + rKnob.X + rKnob.Width / 2);
-            p.Y = (int)(-Math.Sin(degree) * ((rKnob.Width / 2d)  - 0 + (minorTickLength + minorTickMargin)) + rKnob.Y + rKnob.Height / 2);
+            Point p = new Point();
+            p.X = (int)(Math.Cos(degree) * ((rKnob.Width / 2d) + (minorTickLength + minorTickMargin)) + rKnob.X + rKnob.Width / 2);
+            p.Y = (int)(-Math.Sin(degree) * ((rKnob.Width / 2d) + (minorTickLength + minorTickMargin)) + rKnob.Y + rKnob.Height / 2);
             return p;
         }
 
         private Point GetScaleMarkerPosMinorOuter(double degree)
         {
-            Point p;
-            p = new Point();
+            Point p = new Point();
             p.X = (int)(Math.Cos(degree) * (rKnob.Width / 2d - minorTickLength + (minorTickLength + minorTickMargin)) + rKnob.X + rKnob.Width / 2);
             p.Y = (int)(-Math.Sin(degree) * (rKnob.Width / 2d - minorTickLength + (minorTickLength + minorTickMargin)) + rKnob.Y + rKnob.Height / 2);
 
@@ -701,31 +693,22 @@ namespace EvvaTo
 
         private Point GetScaleMarkerPointMajorInner(double v)
         {
-            double degree = knobCalc.DegFromValRad(v);
-            Point p = GetScaleMarkerPosMajorInner(degree);
-            return p;
+            return GetScaleMarkerPosMajorInner(knobCalc.DegFromValRad(v));
         }
 
         private Point GetScaleMarkerPointMajorOuter(double v)
         {
-            double degree = knobCalc.DegFromValRad(v);
-            Point p = GetScaleMarkerPosMajorOuter(degree);
-            return p;
+            return GetScaleMarkerPosMajorOuter(knobCalc.DegFromValRad(v));
         }
 
         private Point GetScaleMarkerPointMinorInner(double v)
         {
-            double degree = knobCalc.DegFromValRad(v);
-            Point p = GetScaleMarkerPosMinorInner(degree);
-            return p;
+            return GetScaleMarkerPosMinorInner(knobCalc.DegFromValRad(v));
         }
 
         private Point GetScaleMarkerPointMinorOuter(double v)
         {
-            double degree = knobCalc.DegFromValRad(v);
-            Point p = GetScaleMarkerPosMinorOuter(degree);
-
-            return p;
+            return GetScaleMarkerPosMinorOuter(knobCalc.DegFromValRad(v));
         }
 
         /// <summary>
@@ -1181,7 +1164,7 @@ namespace EvvaTo
                 {                    
                     for (int j = 1; j < 10; j++)
                     {
-                        double sval = Math.Log10((double)j);
+                        double sval = Math.Log10(j);
                         double degree = knobCalc.DegFromValRad(Math.Pow(10, i + sval + dMin));
 
                         Point min_i = GetScaleMarkerPosMinorInner(degree);
@@ -1342,7 +1325,7 @@ namespace EvvaTo
                         textBox.Text = ((int)Maximum * valueFactor).ToString();
                     }
 
-                    Value = (double)tmp / (double)ValueFactor;
+                    Value = (double)tmp / ValueFactor;
                     OnValueChangeFinished(this);
                 }
                 return true; //indicate that you handled this keystroke

@@ -34,13 +34,13 @@ namespace EvvaTo
             RegistryKey rk = Application.UserAppDataRegistry.OpenSubKey("MRU");
             if (rk != null)
             {
-                RegistryKey rkMRU = rk.OpenSubKey("Settings");
-                if (rkMRU != null)
+                RegistryKey rkSettings = rk.OpenSubKey("Settings");
+                if (rkSettings != null)
                 {
                     // Max must exist as a DWORD under MRU\Settings for this unboxing cast to
                     // succeed.
-                    this.MaxItems = (int)rkMRU.GetValue("Max");
-                    rkMRU.Close();
+                    this.MaxItems = (int)rkSettings.GetValue("Max");
+                    rkSettings.Close();
                 }
 
                 string[] values = rk.GetValueNames();
