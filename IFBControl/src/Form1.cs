@@ -31,19 +31,13 @@ namespace IFBControl
         /// </summary>
         private const uint DataMode = 4;
 
-        private const VendorIdEnumNet BranelorVendorId = (VendorIdEnumNet)0x1E26;
-        private const BranelorBusTypeEnumNet UsbBus = (BranelorBusTypeEnumNet)1;
+        private const VendorIdEnumNet BranelorVendorId = VendorIdEnumNet.BRANELOR;
+        private const BranelorBusTypeEnumNet UsbBus = BranelorBusTypeEnumNet.BRANELOR_USB_BUS;
 
-        private const HeadstageIdEnumNet HeadstageNone = (HeadstageIdEnumNet)0;
-        private const HeadstageIdEnumNet HeadstageMea2100 = (HeadstageIdEnumNet)2;
-        private const HeadstageIdEnumNet HeadstageMultiwellMea = (HeadstageIdEnumNet)4;
-        private const HeadstageIdEnumNet HeadstageW2100 = (HeadstageIdEnumNet)17;
-        private const HeadstageIdEnumNet HeadstageW2100AnalogOut = (HeadstageIdEnumNet)18;
-        private const HeadstageIdEnumNet HeadstageCmosMea5000 = (HeadstageIdEnumNet)9;
-        private const HeadstageIdEnumNet HeadstageScuInVivo = (HeadstageIdEnumNet)12;
-        private const HeadstageIdEnumNet HeadstageScuInVitro = (HeadstageIdEnumNet)28;
-        private const HeadstageIdEnumNet HeadstageMea2100With256 = (HeadstageIdEnumNet)15;
-        private const HeadstageIdEnumNet HeadstageSeWireless = (HeadstageIdEnumNet)7;
+        /// <summary>
+        /// Clicks on label1 after which the device list also holds the development boards.
+        /// </summary>
+        private const int DevelopmentBoardClicks = 3;
 
         /// <summary>
         /// Index i is image slot i on the device, so rbMultibootImage1 is slot 0.
@@ -126,23 +120,23 @@ namespace IFBControl
         private void RefreshDeviceList()
         {
             var idList = new List<DeviceIdNet>();
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC544, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC541, 768, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC588, 768, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC546, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC547, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC548, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC545, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC5A0, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC550, -1, UsbBus));
-            idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC549, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.Multiwell, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA2100, 768, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.W2100, 768, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.ME2100, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA2100BetaScreen, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA2100_Mini, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA2100_256, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.NeuroChip, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.Multiboot, -1, UsbBus));
+            idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.PELTAVIK_Dacq, -1, UsbBus));
             // From the third click on label1 onward, the list also holds these extra device types;
             // clickCount is never reset.
-            if (clickCount >= MaxNumImages)
+            if (clickCount >= DevelopmentBoardClicks)
             {
-                idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC543, -1, UsbBus));
-                idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC542, -1, UsbBus));
-                idList.Add(new DeviceIdNet(BranelorVendorId, (ProductIdEnumNet)0xC502, -1, UsbBus));
+                idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA2100_Lite, -1, UsbBus));
+                idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA2100_32, -1, UsbBus));
+                idList.Add(new DeviceIdNet(BranelorVendorId, ProductIdEnumNet.MEA_Jaltedex, -1, UsbBus));
             }
             this.usbDeviceList.Initialize(idList.ToArray());
             // Clearing resets SelectedIndex to -1, so assigning 0 below always raises
@@ -177,35 +171,35 @@ namespace IFBControl
                 var id = this.mReader.GetHeadstageID( headstage );
 				switch( id )
 				{
-                    case HeadstageNone:
+                    case HeadstageIdEnumNet.DeviceNotConnected:
                         tb.Text = "none";
                         tb.BackColor = SystemColors.Control;
                         break;
-                    case HeadstageMea2100:
+                    case HeadstageIdEnumNet.Mea2100:
                         tb.Text = "MEA2100";
                         break;
-                    case HeadstageMultiwellMea:
+                    case HeadstageIdEnumNet.Multiwell:
                         tb.Text = "Multiwell-MEA";
                         break;
-                    case HeadstageW2100:
+                    case HeadstageIdEnumNet.W2100WirelessReceiver:
                         tb.Text = "W2100";
                         break;
-                    case HeadstageW2100AnalogOut:
+                    case HeadstageIdEnumNet.W2100WirelessReceiverAnalog:
                         tb.Text = "W2100 Analog Out";
                         break;
-                    case HeadstageCmosMea5000:
+                    case HeadstageIdEnumNet.CmosMea:
                         tb.Text = "CMOS-MEA5000";
                         break;
-                    case HeadstageScuInVivo:
+                    case HeadstageIdEnumNet.InvivoSignalCollectorUnit:
                         tb.Text = "SCU (in vivo)";
                         break;
-                    case HeadstageScuInVitro:
+                    case HeadstageIdEnumNet.InvitroSignalCollectorUnit:
                         tb.Text = "SCU (in vitro)";
                         break;
-                    case HeadstageMea2100With256:
+                    case HeadstageIdEnumNet.Mea2100_256:
                         tb.Text = "MEA2100-256";
                         break;
-                    case HeadstageSeWireless:
+                    case HeadstageIdEnumNet.PeltavikDacq:
                         tb.Text = "SE-Wireless";
                         break;
                     default:
@@ -246,15 +240,15 @@ namespace IFBControl
                         {
                             foreach (var sectionName in reader.SectionNames)
                             {
-                                string Name = reader[sectionName]["Name"];
-                                string Fpga = Path.GetFileNameWithoutExtension(reader[sectionName]["Altera"]);
+                                string name = reader[sectionName]["Name"];
+                                string fpga = Path.GetFileNameWithoutExtension(reader[sectionName]["Altera"]);
                                 // Case-insensitive; the first matching section wins, and with no
                                 // match the raw id stays as the label.
-                                if (string.Equals(fileName, Fpga, StringComparison.OrdinalIgnoreCase))
+                                if (string.Equals(fileName, fpga, StringComparison.OrdinalIgnoreCase))
                                 {
                                     // Drops the suffix, e.g. "Name (USB3.0)" becomes "Name".
                                     Regex regex = new Regex(" \\(USB3\\.0\\)");
-                                    fileName = regex.Replace(Name, "");
+                                    fileName = regex.Replace(name, "");
                                     break;
                                 }
                             }
