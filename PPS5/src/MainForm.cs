@@ -165,7 +165,7 @@ namespace PPS5
       tbSpeed[axis][subaxis].Text = (value / 1000.0).ToString("0.0");
     }
 
-    private byte ReCalcAdressAxis(byte axis, byte subaxis, out byte busaddress)
+    private byte ReCalcAddressAxis(byte axis, byte subaxis, out byte busaddress)
     {
       if (axis == 0) //Pump1
         busaddress = 0x01;
@@ -189,7 +189,7 @@ namespace PPS5
     private int GetMaxSpeed(byte axis, byte subaxis)
     {
       byte busaddress;
-      axis = ReCalcAdressAxis(axis, subaxis, out busaddress);
+      axis = ReCalcAddressAxis(axis, subaxis, out busaddress);
       return PPS.BranelorBus_MotorControl.GetMCMaxSpeed(BUS, busaddress, axis);
     }
 
@@ -199,7 +199,7 @@ namespace PPS5
       // Axis 0 runs forward and axis 1 runs reversed. The sign is read before axis is reassigned
       // to the motor number.
       int dir = direction[axis];
-      axis = ReCalcAdressAxis(axis, subaxis, out busaddress);
+      axis = ReCalcAddressAxis(axis, subaxis, out busaddress);
       SetSpeedIntern(busaddress, axis, on, speed, dir);
     }
 
@@ -237,8 +237,8 @@ namespace PPS5
       // Only the PPS5's product IDs, FX2 and FX2LP, trigger a rescan.
       switch (entry.DeviceId.IdProduct)//Product-ID des pp-Gerät
       {
-        case 50185: //FX2
-        case 50187: //FX2LP
+        case (int)ProductIdEnumNet.PPS5: //FX2
+        case (int)ProductIdEnumNet.PPS5_DIG: //FX2LP
           CheckConnection();
           break;
       }
@@ -248,8 +248,8 @@ namespace PPS5
     {
       switch (entry.DeviceId.IdProduct)//Product-ID des pp-Gerät
       {
-        case 50185: //FX2
-        case 50187: //FX2LP
+        case (int)ProductIdEnumNet.PPS5: //FX2
+        case (int)ProductIdEnumNet.PPS5_DIG: //FX2LP
           CheckConnection();
           break;
       }
@@ -464,7 +464,7 @@ namespace PPS5
           for (subaxis = 0; subaxis < subaxiscount; subaxis++)
           {
             byte busaddress;
-            byte motor_axis = ReCalcAdressAxis(axis, subaxis, out busaddress);
+            byte motor_axis = ReCalcAddressAxis(axis, subaxis, out busaddress);
             byte index = GetIndex(axis, subaxis);
             speedunit[axis][subaxis] = PPS.BranelorBus_MotorControl.GetMCSpeedUnitEeprom(BUS, busaddress, motor_axis);
             // -1 from the EEPROM means speedunit is 1.
@@ -501,7 +501,7 @@ namespace PPS5
             }
             SetEdit(axis, subaxis, (int)avFader[axis][subaxis].Value);
             // FX2 devices get no pump-mode control, so DigIn is disabled and cleared.
-            if (PPS.GetDeviceId().IdProduct == 50185) //FX2
+            if (PPS.GetDeviceId().IdProduct == (int)ProductIdEnumNet.PPS5) //FX2
             {
               cbDigIn[axis][subaxis].Enabled = false;
               cbDigIn[axis][subaxis].Checked = false;
@@ -556,7 +556,7 @@ namespace PPS5
       ParseTag(cb.Tag, out axis, out subaxis);
       byte index = GetIndex(axis, subaxis);
       // The mode is written only on FX2LP. On FX2 the checkbox is disabled.
-      if (PPS.GetDeviceId().IdProduct == 50187) //FX2LP
+      if (PPS.GetDeviceId().IdProduct == (int)ProductIdEnumNet.PPS5_DIG) //FX2LP
       {
         var funct = new CPPS_FunctionNet(PPS);
         if (cb.Checked)
