@@ -201,11 +201,11 @@ public partial class CStimulusFunctionNet
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// A true argument means an explicit Dispose; false means the finalizer path, where
 			// only native memory is released.
-			if (A_0)
+			if (disposing)
 			{
 				DestroyManaged();
 				return;
@@ -215,7 +215,7 @@ public partial class CStimulusFunctionNet
 
 		public void Dispose()
 		{
-			Dispose(A_0: true);
+			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
@@ -275,9 +275,9 @@ public partial class CStimulusFunctionNet
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				DestroyManaged();
 				return;
@@ -287,7 +287,7 @@ public partial class CStimulusFunctionNet
 
 		public void Dispose()
 		{
-			Dispose(A_0: true);
+			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
@@ -313,9 +313,9 @@ public partial class CPulseGeneratorFunctionNet
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			// The finally block makes the base dispose run even if local cleanup throws, so the
 			// base native resources are always released.
@@ -325,7 +325,7 @@ public partial class CPulseGeneratorFunctionNet
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 		else
@@ -336,7 +336,7 @@ public partial class CPulseGeneratorFunctionNet
 			}
 			finally
 			{
-				base.Dispose(A_0: false);
+				base.Dispose(disposing: false);
 			}
 		}
 	}
@@ -760,7 +760,7 @@ public partial class CW2100_FunctionNet : CWirelessBaseFunctionNet
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 	}
@@ -891,9 +891,9 @@ public partial class CMeaDeviceNet : CBranelorUsbDacqNet
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -901,12 +901,12 @@ public partial class CMeaDeviceNet : CBranelorUsbDacqNet
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 		else
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(disposing: false);
 		}
 	}
 
@@ -914,12 +914,12 @@ public partial class CMeaDeviceNet : CBranelorUsbDacqNet
 	{
 		// Each function wrapper is built over its own function pointer from the native device, so
 		// m_pDevice must be set before this method runs.
-		m_pMeFunctionNet = new CMeFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->me_func, A_1: true));
-		m_pWClassicFunctionNet = new CWClassicFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->w_classic_func, A_1: true));
-		m_pW2100_FunctionNet = new CW2100_FunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->w2100_func, A_1: true));
-		m_pMeaAudioFunctionNet = new CMeaAudioFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->mea_audio_func, A_1: true));
-		m_pMeaDigitalDataFunctionNet = new CMeaDigitalDataFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->mea_digi_func, A_1: true));
-		m_pMeaFeedbackFunctionNet = new CMeaFeedbackFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->mea_feedback_func, A_1: true));
+		m_pMeFunctionNet = new CMeFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->me_func, owner: true));
+		m_pWClassicFunctionNet = new CWClassicFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->w_classic_func, owner: true));
+		m_pW2100_FunctionNet = new CW2100_FunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->w2100_func, owner: true));
+		m_pMeaAudioFunctionNet = new CMeaAudioFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->mea_audio_func, owner: true));
+		m_pMeaDigitalDataFunctionNet = new CMeaDigitalDataFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->mea_digi_func, owner: true));
+		m_pMeaFeedbackFunctionNet = new CMeaFeedbackFunctionNet(this, new CBranelorUsbFunctionPointerContainer(m_pDevice->mea_feedback_func, owner: true));
 		// HWInfo is created last and holds a reference back to this device.
 		_HWInfo = new CHWInfo(this);
 	}
@@ -934,9 +934,9 @@ public partial class CMC_CardDeviceNet : CMeaDeviceNet
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -944,12 +944,12 @@ public partial class CMC_CardDeviceNet : CMeaDeviceNet
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 		else
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(disposing: false);
 		}
 	}
 }
@@ -975,9 +975,9 @@ public class CMeaUSBDeviceNet : CMeaDeviceNet
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -985,12 +985,12 @@ public class CMeaUSBDeviceNet : CMeaDeviceNet
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(disposing: true);
 			}
 		}
 		else
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(disposing: false);
 		}
 	}
 }

@@ -117,7 +117,7 @@ namespace Branelor.Usb
 		/// Both paths disconnect and release the native device object once.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			CBranelorUsb* device = m_pDevice;
 			if (device != null)

@@ -45,11 +45,11 @@ namespace Branelor.Usb
         private void DestroyInstance() { }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // DestroyInstance runs first inside the try, and the finally still calls
             // base.Dispose(true) if it throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

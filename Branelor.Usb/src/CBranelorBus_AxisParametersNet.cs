@@ -11,11 +11,11 @@ namespace Branelor.Usb
         private void DestroyInstance() { }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // The finally ensures base.Dispose(true) runs after DestroyInstance, whether or not
             // that call throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -119,11 +119,11 @@ namespace Branelor.Usb
         private void DestroyInstance() { }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // A disposing call runs local cleanup first; the finally then always disposes the
             // base, even on an exception.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -154,14 +154,14 @@ namespace Branelor.Usb
 
 		public unsafe uint GetNumDestinations()
 		{
-			uint count = Module1.buv(this.pFactory);
+			uint count = Module1.getBranelorUsbFactory_NumDestinations(this.pFactory);
 			GC.KeepAlive(this);
 			return count;
 		}
 
 		public unsafe CFirmwareDestinationNet GetDestination(uint index)
 		{
-			CFirmwareDestinationNet result = (CFirmwareDestinationNet)Module1.but(this.pFactory, index);
+			CFirmwareDestinationNet result = (CFirmwareDestinationNet)Module1.getBranelorUsbFactory_Destination(this.pFactory, index);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -198,7 +198,7 @@ namespace Branelor.Usb
 
 		public unsafe uint Coldstart(CFirmwareDestinationNet dest)
 		{
-			uint result = Module1.bub(this.pFactory, (CFirmwareDestination)dest);
+			uint result = Module1.coldstartBranelorUsbFactory_Destination(this.pFactory, (CFirmwareDestination)dest);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -221,10 +221,10 @@ namespace Branelor.Usb
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The finally guarantees base.Dispose(true) runs after the early return.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -12,10 +12,10 @@ namespace Branelor.Usb
 		internal unsafe void* m_pFunction;
 		internal bool m_Owner;
 
-		internal unsafe CBranelorUsbFunctionPointerContainer(void* A_0, [MarshalAs(UnmanagedType.U1)] bool A_1)
+		internal unsafe CBranelorUsbFunctionPointerContainer(void* pFunction, [MarshalAs(UnmanagedType.U1)] bool owner)
 		{
-			m_pFunction = A_0;
-			m_Owner = A_1;
+			m_pFunction = pFunction;
+			m_Owner = owner;
 		}
 	}
 
@@ -42,7 +42,7 @@ namespace Branelor.Usb
 		/// Releases the native function object if this object owns it.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (m_Container != null && m_Container.m_Owner && m_Container.m_pFunction != null)
 				Module1.deleteBranelorUsbFunction(m_Container.m_pFunction);

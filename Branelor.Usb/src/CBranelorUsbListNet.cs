@@ -94,10 +94,10 @@ namespace Branelor.Usb
 		unsafe void DeviceArrivalCallback(IntPtr pThis, IntPtr entry)
 		{
             // Construct the CBranelorUsbListEntryNet for the managed event.
-            CBranelorUsbListEntryNet entry_net = new CBranelorUsbListEntryNet((CBranelorUsbListEntry*)entry.ToPointer());
+            CBranelorUsbListEntryNet entryNet = new CBranelorUsbListEntryNet((CBranelorUsbListEntry*)entry.ToPointer());
             // Raise the event
             if (DeviceArrival != null)
-                DeviceArrival(entry_net);
+                DeviceArrival(entryNet);
 		}
 		Delegate DeviceRemovalCallbackDelegate;
 		/// <summary>
@@ -107,10 +107,10 @@ namespace Branelor.Usb
 		unsafe void DeviceRemovalCallback(IntPtr pThis, IntPtr entry)
 		{
             // Construct the CBranelorUsbListEntryNet for the managed event.
-            CBranelorUsbListEntryNet entry_net = new CBranelorUsbListEntryNet((CBranelorUsbListEntry*)entry.ToPointer());
+            CBranelorUsbListEntryNet entryNet = new CBranelorUsbListEntryNet((CBranelorUsbListEntry*)entry.ToPointer());
             // Raise the event
             if (DeviceRemoval != null)
-                DeviceRemoval(entry_net);
+                DeviceRemoval(entryNet);
 		}
 		#endregion
 		#region Controlling the convert and format behavior.
@@ -177,7 +177,7 @@ namespace Branelor.Usb
 		{
             // Reads the live native count, so the value can change between calls when devices are
             // plugged in or removed.
-            uint result = Module1.bvl(m_pBranelorUsbList);
+            uint result = Module1.getBranelorUsbList_NumberOfDevices(m_pBranelorUsbList);
 			GC.KeepAlive(this);
             return result;
 		}
@@ -186,7 +186,7 @@ namespace Branelor.Usb
 		{
 			get
 			{
-                uint result = Module1.bvl(m_pBranelorUsbList);
+                uint result = Module1.getBranelorUsbList_NumberOfDevices(m_pBranelorUsbList);
 				GC.KeepAlive(this);
                 return result;
 			}
@@ -200,7 +200,7 @@ namespace Branelor.Usb
 		{
             // The index is passed through without checking; the valid range is 0 to Count - 1,
             // taken at the same moment.
-            CBranelorUsbListEntryNet result = new CBranelorUsbListEntryNet(Module1.bvk(m_pBranelorUsbList, index));
+            CBranelorUsbListEntryNet result = new CBranelorUsbListEntryNet(Module1.getBranelorUsbList_Entry(m_pBranelorUsbList, index));
 			if (!String.IsNullOrEmpty(this.FormatTemplate))
 				result.SetStringFormat(this.FormatTemplate);
 			GC.KeepAlive(this);
@@ -215,18 +215,16 @@ namespace Branelor.Usb
 		{
             // The count is taken once, so a device arriving while the entries are read does not
             // run the index past the array.
-            uint eintraege = Module1.bvl(m_pBranelorUsbList);
+            uint count = Module1.getBranelorUsbList_NumberOfDevices(m_pBranelorUsbList);
 			GC.KeepAlive(this);
-			CBranelorUsbListEntryNet[] l = new CBranelorUsbListEntryNet[eintraege];
-			uint g;
-			for (g = 0; (g < eintraege); ++g) {
-				CBranelorUsbListEntryNet list_entry = new CBranelorUsbListEntryNet(Module1.bvk(m_pBranelorUsbList, g));
-				l[g] = list_entry;
+			CBranelorUsbListEntryNet[] entries = new CBranelorUsbListEntryNet[count];
+			for (uint i = 0; i < count; ++i) {
+				entries[i] = new CBranelorUsbListEntryNet(Module1.getBranelorUsbList_Entry(m_pBranelorUsbList, i));
 				if (!String.IsNullOrEmpty(this.FormatTemplate))
-					l[g].SetStringFormat(this.FormatTemplate);
+					entries[i].SetStringFormat(this.FormatTemplate);
 			}
 			GC.KeepAlive(this);
-			return l;
+			return entries;
 		}
         [return: MarshalAs(UnmanagedType.U1)]
         /// <summary>
@@ -238,7 +236,7 @@ namespace Branelor.Usb
 		public unsafe bool IsDeviceTypeOf(CBranelorUsbListEntryNet entry, DeviceEnumNet BranelorUsbDevice)
 		{
             // Takes the native pointer from the entry, so the entry must not be null.
-            bool result = Module1.bvj(entry.GetUnManagedPointer(), (DeviceEnum)BranelorUsbDevice);
+            bool result = Module1.isBranelorUsbListEntry_DeviceTypeOf(entry.GetUnManagedPointer(), (DeviceEnum)BranelorUsbDevice);
 			GC.KeepAlive(this);
             return result;
 		}
@@ -248,13 +246,13 @@ namespace Branelor.Usb
 		/// Standard dispose function required for the IDisposable interface.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// A_0 is true from Dispose() and false from a finalizer; both paths end in dlm().
-			if (A_0)
+			// disposing is true from Dispose() and false from a finalizer; both paths end in ReleaseNative().
+			if (disposing)
 				ReleaseManaged();
 			else
-				dlm();
+				ReleaseNative();
 		}
 		/// <summary>
 		/// Standard dispose function required for the IDisposable interface.
@@ -269,12 +267,12 @@ namespace Branelor.Usb
 		}
 		void ReleaseManaged()
 		{
-			dlm();
+			ReleaseNative();
 		}
 		/// <summary>
 		/// Releases the native list, which stops its watching, and the id array.
 		/// </summary>
-		unsafe void dlm()
+		unsafe void ReleaseNative()
 		{
 			if (m_pBranelorUsbList != null)
 			{

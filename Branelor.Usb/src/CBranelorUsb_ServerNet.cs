@@ -44,10 +44,10 @@ namespace Branelor.Usb
 		/// Standard dispose function required for the IDisposable interface.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches free native memory, so disposing and finalizing behave the same.
-			if (A_0)
+			if (disposing)
 				ReleaseUnmanaged();
 			else
 				ReleaseUnmanaged();

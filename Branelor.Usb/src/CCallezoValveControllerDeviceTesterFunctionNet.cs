@@ -14,11 +14,11 @@ namespace Branelor.Usb
             : base(mcsusb, pCallezoValveControllerDeviceTesterFunctionPointerContainer) { }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // On disposing, the finally block still runs base.Dispose(true) even though the try
             // returns at once, so base cleanup happens on both paths.
-            if (A_0)
+            if (disposing)
             {
                 try 
                 {

@@ -23,11 +23,11 @@ namespace Branelor.Usb
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // The finally block guarantees base.Dispose(true) runs even though the try returns at
             // once.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

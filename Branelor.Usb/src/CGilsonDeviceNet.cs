@@ -17,10 +17,10 @@ namespace Branelor.Usb
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // The finally guarantees base.Dispose(true) runs after the early return.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -33,14 +33,14 @@ namespace Branelor.Usb
 		}
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches simply delegate to the base class; this class frees no state of its
 			// own.
-			if (A_0)
+			if (disposing)
 				try
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				finally
 				{

@@ -16,11 +16,11 @@ namespace Branelor.Usb
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches only forward the disposing flag to the base; the empty try with
             // finally keeps that call from being skipped by an asynchronous abort.
-            if (A_0)
+            if (disposing)
                 try
                 {
                 }

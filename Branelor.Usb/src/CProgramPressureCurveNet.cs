@@ -15,13 +15,13 @@ namespace Branelor.Usb
 		}
         #region Dispose
         [HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both paths end in base.Dispose; this class releases nothing of its own.
-			if (A_0)
+			if (disposing)
 				try
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				finally
 				{

@@ -298,9 +298,9 @@ namespace Branelor.Usb
 		/// the finalizer path only forwards to the base.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			bool flag = A_0;
+			bool flag = disposing;
 			if (flag)
 			{
 				try

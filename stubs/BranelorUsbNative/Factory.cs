@@ -100,14 +100,14 @@ namespace Branelor.Usb
 		}
 
 		/// <summary>Number of firmware destinations; 0 when not connected.</summary>
-		internal static uint buv(CBranelorUsbFactory* factory)
+		internal static uint getBranelorUsbFactory_NumDestinations(CBranelorUsbFactory* factory)
 		{
 			SimDevice device = Connected(factory->Device);
 			return device == null ? 0u : (uint)Destinations(device).Length;
 		}
 
 		/// <summary>Destination at index; -1 past the end or when not connected.</summary>
-		internal static CFirmwareDestination but(CBranelorUsbFactory* factory, uint index)
+		internal static CFirmwareDestination getBranelorUsbFactory_Destination(CBranelorUsbFactory* factory, uint index)
 		{
 			SimDevice device = Connected(factory->Device);
 			int[] destinations = device == null ? new int[0] : Destinations(device);
@@ -115,7 +115,7 @@ namespace Branelor.Usb
 		}
 
 		/// <summary>Restarts the destination; the device counts its coldstarts in Coldstarts.</summary>
-		internal static uint bub(CBranelorUsbFactory* factory, CFirmwareDestination dest)
+		internal static uint coldstartBranelorUsbFactory_Destination(CBranelorUsbFactory* factory, CFirmwareDestination dest)
 		{
 			SimDevice device = Connected(factory->Device);
 			if (device == null)

@@ -184,7 +184,7 @@ namespace Branelor.Usb
 		}
 
 		/// <summary>Number of entries.</summary>
-		internal static uint bvl(CBranelorUsbList* list)
+		internal static uint getBranelorUsbList_NumberOfDevices(CBranelorUsbList* list)
 		{
 			var state = (ListState)Target(list->State);
 			lock (state)
@@ -192,7 +192,7 @@ namespace Branelor.Usb
 		}
 
 		/// <summary>Entry at index.</summary>
-		internal static CBranelorUsbListEntry* bvk(CBranelorUsbList* list, uint index)
+		internal static CBranelorUsbListEntry* getBranelorUsbList_Entry(CBranelorUsbList* list, uint index)
 		{
 			var state = (ListState)Target(list->State);
 			lock (state)
@@ -200,7 +200,7 @@ namespace Branelor.Usb
 		}
 
 		/// <summary>Whether the entry's device is of the type.</summary>
-		internal static bool bvj(CBranelorUsbListEntry* entry, DeviceEnum type)
+		internal static bool isBranelorUsbListEntry_DeviceTypeOf(CBranelorUsbListEntry* entry, DeviceEnum type)
 		{
 			var wanted = (DeviceEnumNet)type;
 			return wanted == DeviceEnumNet.BRANELOR_DEVICE_ANY || SimDevice.From(entry).Type == wanted;
