@@ -61,13 +61,7 @@ namespace Branelor.Usb
                     base.Dispose(true);
                 }
             }
-            try
-            {
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         #region Fields

@@ -29,13 +29,7 @@ namespace Branelor.Usb
                     base.Dispose(true);
                 }
             }
-            try
-            {
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         #region Fields

@@ -235,13 +235,7 @@ namespace Branelor.Usb
 					base.Dispose(true);
 				}
 			}
-			try
-			{
-			}
-			finally
-			{
-				base.Dispose(false);
-			}
+			base.Dispose(false);
 		}
 
 		public static uint FX3BRANELORDataAddress;

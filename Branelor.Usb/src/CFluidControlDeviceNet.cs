@@ -38,13 +38,7 @@ namespace Branelor.Usb
                     base.Dispose(true);
                 }
             }
-            try
-            {
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         /// <summary>

@@ -31,13 +31,7 @@ namespace Branelor.Usb
                     base.Dispose(true);
                 }
             }
-            try
-            {
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         private unsafe CGenericDevelopDevice* m_pGenDevDevice;

@@ -31,13 +31,7 @@ namespace Branelor.Usb
                     base.Dispose(true);
                 }
             }
-            try
-            {
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         protected unsafe CGilsonDevice* m_pGilsonDevice;

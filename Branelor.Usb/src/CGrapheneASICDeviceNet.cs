@@ -212,13 +212,7 @@ namespace Branelor.Usb
                     base.Dispose(true);
                 }
             }
-            try
-            {
-            }
-            finally
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(false);
         }
 
         private unsafe CInterfaceboardFunction *m_InterfaceboardDevice;

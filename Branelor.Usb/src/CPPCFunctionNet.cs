@@ -21,21 +21,9 @@ namespace Branelor.Usb
             // Both branches only forward the disposing flag to the base; the empty try with
             // finally keeps that call from being skipped by an asynchronous abort.
             if (disposing)
-                try
-                {
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
+                base.Dispose(true);
             else
-                try
-                {
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
         }
     }
 }

@@ -27,13 +27,7 @@ namespace Branelor.Usb
 				{
 				}
 			else
-				try
-				{
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(false);
 		}
         #endregion
     }

@@ -15,163 +15,163 @@ namespace Branelor.Usb
 		/// <summary>
 		/// Base value for ROBO errors.
 		/// </summary>
-		public static uint RoboError_Base = (uint) (0xA0110000);
+		public static uint RoboError_Base = 0xA0110000;
 
 		/// <summary>
 		/// The executed command is unknown to the firmware.
 		/// </summary>
-		public static uint RoboError_UnknownCommand = (uint) (0xA0110000 + 0);
+		public static uint RoboError_UnknownCommand = 0xA0110000 + 0;
 
 		/// <summary>
 		/// Timeout error, the defined timespan is expired.
 		/// </summary>
-		public static uint RoboError_Timeout = (uint) (0xA0110000 + 1);
+		public static uint RoboError_Timeout = 0xA0110000 + 1;
 
 		/// <summary>
 		/// Error concerning the pressure pump, e.g. pressure switch trip or grounding electric insulation fault.
 		/// </summary>
-		public static uint RoboError_Pressure = (uint) (0xA0110000 + 2);
+		public static uint RoboError_Pressure = 0xA0110000 + 2;
 
 		/// <summary>
 		/// The movement needs to done outside the Software Limits.
 		/// </summary>
-		public static uint RoboError_RangeExceeded = (uint) (0xA0110000 + 3);
+		public static uint RoboError_RangeExceeded = 0xA0110000 + 3;
 
 		/// <summary>
 		/// Error reporting if the USB-Communication is not running.
 		/// </summary>
-		public static uint RoboError_CommunicationTimeout = (uint) (0xA0110000 + 4);
+		public static uint RoboError_CommunicationTimeout = 0xA0110000 + 4;
 
 		/// <summary>
 		/// Trying to send commands to the device, even though another master is still connected.
 		/// </summary>
-		public static uint RoboError_AnotherMaster = (uint) (0xA0110000 + 5);
+		public static uint RoboError_AnotherMaster = 0xA0110000 + 5;
 
 		/// <summary>
 		/// The Destination gets not checked because the Find-Reference-Method is running, that checks a safe destination.
 		/// </summary>
-		public static uint RoboError_FindReferenceMethod = (uint) (0xA0110000 + 6);
+		public static uint RoboError_FindReferenceMethod = 0xA0110000 + 6;
 
 		/// <summary>
 		/// It isn't possible to compute e.g. a movement without the needed speed or/and needed speed.
 		/// </summary>
-		public static uint RoboError_NoSpeedOrAcceleration = (uint) (0xA0110000 + 7);
+		public static uint RoboError_NoSpeedOrAcceleration = 0xA0110000 + 7;
 
 		/// <summary>
 		/// The executed movement ended at an interne end switch.
 		/// </summary>
-		public static uint RoboError_NoEndSwitch = (uint) (0xA0110000 + 8);
+		public static uint RoboError_NoEndSwitch = 0xA0110000 + 8;
 
 		/// <summary>
 		/// The deplacement is not possible because the actual position is located on the end switch itself.
 		/// </summary>
-		public static uint RoboError_CannotEscapeEndSwitch = (uint) (0xA0110000 + 9);
+		public static uint RoboError_CannotEscapeEndSwitch = 0xA0110000 + 9;
 
 		/// <summary>
 		/// The executed command cannot be handle parallel with still running command.
 		/// </summary>
-		public static uint RoboError_CommandAlreadyInProgress = (uint) (0xA0110000 + 10);
+		public static uint RoboError_CommandAlreadyInProgress = 0xA0110000 + 10;
 
 		/// <summary>
 		/// There is no further reference point, does the Robo firmware- and PC software versions match?
 		/// </summary>
-		public static uint RoboError_NoReference = (uint) (0xA0110000 + 11);
+		public static uint RoboError_NoReference = 0xA0110000 + 11;
 
 		/// <summary>
 		/// The pressure on the main valve is too high.
 		/// </summary>
-		public static uint RoboError_OverPressure = (uint) (0xA0110000 + 12);
+		public static uint RoboError_OverPressure = 0xA0110000 + 12;
 
 		/// <summary>
 		/// The energy of the main value for opening the specified valve is out of range. 
 		/// </summary>
-		public static uint RoboError_Phase0OutOfRange = (uint) (0xA0110000 + 13);
+		public static uint RoboError_Phase0OutOfRange = 0xA0110000 + 13;
 
 		/// <summary>
 		/// The Peristaltic-Executive has not receive encoder events or is interrupted.
 		/// </summary>
-		public static uint RoboError_PeristalticTimeout = (uint) (0xA0110000 + 14);
+		public static uint RoboError_PeristalticTimeout = 0xA0110000 + 14;
 
 		/// <summary>
 		/// The Gilson-Executive has not received any response within a certain time.
 		/// </summary>
-		public static uint RoboError_GilsonTimeout = (uint) (0xA0110000 + 15);
+		public static uint RoboError_GilsonTimeout = 0xA0110000 + 15;
 
 		/// <summary>
 		/// The next received Gilson frame is not a result frame of the command executed.
 		/// </summary>
-		public static uint RoboError_GilsonWrondID = (uint) (0xA0110000 + 16);
+		public static uint RoboError_GilsonWrondID = 0xA0110000 + 16;
 
 		/// <summary>
 		/// There is already an other Gilson-Executive running.
 		/// </summary>
-		public static uint RoboError_GilsonCommandPending = (uint) (0xA0110000 + 17);
+		public static uint RoboError_GilsonCommandPending = 0xA0110000 + 17;
 
 		/// <summary>
 		/// The executed parameter for the specified command is not valid for this device.
 		/// </summary>
-		public static uint RoboError_ParameterNotAllowed = (uint) (0xA0110000 + 18);
+		public static uint RoboError_ParameterNotAllowed = 0xA0110000 + 18;
 
 		/// <summary>
 		/// The state change is impossible due to the current state.
 		/// </summary>
-		public static uint RoboError_StateChangeNotPossible = (uint) (0xA0110000 + 19);
+		public static uint RoboError_StateChangeNotPossible = 0xA0110000 + 19;
 
 		/// <summary>
 		/// The requested command is not possible due to the current state.
 		/// </summary>
-		public static uint RoboError_CommandNotPossible = (uint) (0xA0110000 + 20);
+		public static uint RoboError_CommandNotPossible = 0xA0110000 + 20;
 
 		/// <summary>
 		/// The requested DAQ operation cannot be perform due to the current state.
 		/// </summary>
-		public static uint RoboError_DacqNotReady = (uint) (0xA0110000 + 21);
+		public static uint RoboError_DacqNotReady = 0xA0110000 + 21;
 
 		/// <summary>
 		/// There is no more data available for now.
 		/// </summary>
-		public static uint RoboError_NoMoreData = (uint) (0xA0110000 + 22);
+		public static uint RoboError_NoMoreData = 0xA0110000 + 22;
 
 		/// <summary>
 		/// The firmware has received a command, that's not suitable for this device.
 		/// </summary>
-		public static uint RoboError_BranelorBus_UnknownCommand = (uint) (0xA0110000 + 63);
+		public static uint RoboError_BranelorBus_UnknownCommand = 0xA0110000 + 63;
 
 		/// <summary>
 		/// Internal PC software timeout (Only for synchron method).
 		/// </summary>
-		public static uint RoboError_DLLMovementTimeout = (uint) (0xA0111000 + 1);
+		public static uint RoboError_DLLMovementTimeout = 0xA0111000 + 1;
 
 		/// <summary>
 		/// Internal PC software error (Only for synchron method).
 		/// </summary>
-		public static uint RoboError_PollLoopCanceled = (uint) (0xA0111000 + 2);
+		public static uint RoboError_PollLoopCanceled = 0xA0111000 + 2;
 
 		/// <summary>
 		/// Internal PC software error (Only for synchron method).
 		/// </summary>
-		public static uint RoboError_PollLoopCanceledAndStopMovement = (uint) (0xA0111000 + 3);
+		public static uint RoboError_PollLoopCanceledAndStopMovement = 0xA0111000 + 3;
 		#endregion
 
 		#region ROBO-Channels-Constants
 		// BranelorBusChannel for X/Y
-		public static byte BranelorBus_XY = (byte) (1);
+		public static byte BranelorBus_XY = 1;
 		// BranelorBusChannel for Z/I
-		public static byte BranelorBus_ZI = (byte) (2);
+		public static byte BranelorBus_ZI = 2;
 
 		// Axis-Enum for X
-		public static byte Axis_X = (byte) (0);
+		public static byte Axis_X = 0;
 		// Axis-Enum for Y
-		public static byte Axis_Y = (byte) (1);
+		public static byte Axis_Y = 1;
 		// Axis-Enum for Z
-		public static byte Axis_Z = (byte) (0);
+		public static byte Axis_Z = 0;
 		// Axis-Enum for I
-		public static byte Axis_I = (byte) (1);
+		public static byte Axis_I = 1;
 
-		public static sbyte Axes_X	= (sbyte) (1);
-		public static sbyte Axes_Y	= (sbyte) (2);
-		public static sbyte Axes_Z	= (sbyte) (1);
-		public static sbyte Axes_I	= (sbyte) (2);
+		public static sbyte Axes_X	= 1;
+		public static sbyte Axes_Y	= 2;
+		public static sbyte Axes_Z	= 1;
+		public static sbyte Axes_I	= 2;
 		#endregion
 
 		#region Members
@@ -300,12 +300,11 @@ namespace Branelor.Usb
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				try
 				{
-					MyDelegate();
+					ReleaseManaged();
 				}
 				finally
 				{
@@ -318,7 +317,7 @@ namespace Branelor.Usb
 			}
 		}
 
-		private void MyDelegate()
+		private void ReleaseManaged()
 		{
 		}
 

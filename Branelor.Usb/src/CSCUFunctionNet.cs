@@ -136,21 +136,9 @@ namespace Branelor.Usb
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
-                try
-                {
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
+                base.Dispose(true);
             else
-                try
-                {
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace Branelor.Usb
 			{
 				try
 				{
-					MyDelegate();
+					ReleaseManaged();
 				}
 				finally
 				{
@@ -104,7 +104,7 @@ namespace Branelor.Usb
 			}
 		}
 
-		private void MyDelegate()
+		private void ReleaseManaged()
 		{
 		}
 		#endregion

@@ -48,7 +48,7 @@ namespace Branelor.Usb
 			{
 				try
 				{
-					MyDelegate();
+					ReleaseManaged();
 				}
 				finally
 				{
@@ -61,7 +61,7 @@ namespace Branelor.Usb
 			}
 		}
 
-		private void MyDelegate()
+		private void ReleaseManaged()
 		{
 
 		}
