@@ -38,13 +38,7 @@ namespace Branelor.Usb
 			// Both branches simply delegate to the base class; this class frees no state of its
 			// own.
 			if (disposing)
-				try
-				{
-					base.Dispose(disposing);
-				}
-				finally
-				{
-				}
+				base.Dispose(disposing);
 			else
 				base.Dispose(false);
 		}

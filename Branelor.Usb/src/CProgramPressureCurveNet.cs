@@ -19,13 +19,7 @@ namespace Branelor.Usb
 		{
 			// Both paths end in base.Dispose; this class releases nothing of its own.
 			if (disposing)
-				try
-				{
-					base.Dispose(disposing);
-				}
-				finally
-				{
-				}
+				base.Dispose(disposing);
 			else
 				base.Dispose(false);
 		}

@@ -90,13 +90,7 @@ namespace Branelor.Usb
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
-				try
-				{
-					base.Dispose(disposing);
-				}
-				finally
-				{
-				}
+				base.Dispose(disposing);
 			else
 				base.Dispose(false);
 		}
