@@ -248,7 +248,8 @@ namespace Branelor.Usb
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// disposing is true from Dispose() and false from a finalizer; both paths end in ReleaseNative().
+			// disposing is true from Dispose() and false from a finalizer; both paths end in
+			// ReleaseNative().
 			if (disposing)
 				ReleaseManaged();
 			else

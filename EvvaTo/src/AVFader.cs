@@ -625,8 +625,8 @@ namespace EvvaTo
 
             // Draw the ticks
             i = 0;
-            // tickValue goes down one TickFrequency per tick, so each tick asks the handler about the
-            // same value the measuring loop used.
+            // tickValue goes down one TickFrequency per tick, so each tick asks the handler about
+            // the same value the measuring loop used.
             double tickValue = this._maxRange;
             // The position is accumulated as a double so fractional gaps such as 5.15 px do not
             // drift.
